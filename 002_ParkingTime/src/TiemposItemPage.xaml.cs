@@ -1,0 +1,65 @@
+namespace ParkingTime
+{
+    using ParkingTime.Models;
+    using System;
+    using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
+    using ParkingTime.Resources;
+    using System.Globalization;
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class TiemposItemPage : ContentPage
+    {
+        CultureInfo culture = new CultureInfo("en-US");
+
+        public TiemposItemPage()
+        {
+            InitializeComponent();
+        }
+
+        async void OnSaveClicked(object sender, EventArgs e)
+        {
+            // Empty, null or a single space counts as no comment; the switch bound to
+            // data_tiene_comentarios is set before saving so the flag is stored.
+            if(entry_comentario.Text == "" || entry_comentario.Text == null || entry_comentario.Text == " ")
+            {
+                switch_comentrario.IsToggled = false;
+            }
+            else
+            {
+                switch_comentrario.IsToggled = true;
+            }
+            Tiempos codeItem = (Tiempos)BindingContext;
+            await App.Database.SaveItemAsync(codeItem);
+            // Closes the modal page only after the save completes.
+            await Navigation.PopModalAsync();
+        }
+
+        async void OnDeleteClicked(object sender, EventArgs e)
+        {
+            
+            bool answer = await DisplayAlert(AppResources._advertencia, AppResources._men2, AppResources._si, AppResources._no);
+            
+            if (answer)
+            {
+                var codeItem = (Tiempos)BindingContext;
+                await App.Database.DeleteItemAsync(codeItem);
+                // Runs after the row is removed, using the deleted record's month, year and
+                // minutes, so the monthly total drops by exactly this record's time. It is not
+                // awaited.
+                App.Database.actualizarMensualBorra(codeItem.data_fecha_mes, codeItem.data_fecha_año, codeItem.data_minutos);
+                // Must follow the monthly update so a month whose total just reached zero is
+                // removed.
+                App.Database.MensualEliminarMesesVacios();
+                await Navigation.PopModalAsync();
+            }
+        }
+
+        async void OnCancelClicked(object sender, EventArgs e)
+        {
+            await Navigation.PopModalAsync();
+
+        }
+
+    }
+}

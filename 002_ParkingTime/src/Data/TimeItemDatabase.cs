@@ -6,7 +6,6 @@ using SQLite;
 using ParkingTime.Models;
 using Xamarin.Forms;
 using System.Globalization;
-using ParkingTime.ViewModels;
 using ParkingTime.Models.ParkingTime;
 using ParkingTime.Resources;
 
@@ -25,14 +24,15 @@ namespace ParkingTime.Data
         static bool initialized = false;
         public TimeItemDatabase()
         {
-            // These run fire-and-forget and are not awaited, so callers made right after
-            // construction may reach a table before it exists.
-            InitializeAsync().SafeFireAndForget(false);
-            setting_InitializeAsync().SafeFireAndForget(false);
-            mensual_InitializeAsync().SafeFireAndForget(false);
-            RegistrosInforme1_InitializeAsync().SafeFireAndForget(false);
-            RegistrosInforme0_InitializeAsync().SafeFireAndForget(false);
-            RegistrosInforme2_InitializeAsync().SafeFireAndForget(false);
+            // All six start together and the constructor waits for them, so every table exists
+            // before the first call made right after construction.
+            Task.WaitAll(
+            InitializeAsync(),
+            setting_InitializeAsync(),
+            mensual_InitializeAsync(),
+            RegistrosInforme1_InitializeAsync(),
+            RegistrosInforme0_InitializeAsync(),
+            RegistrosInforme2_InitializeAsync());
         }
 
 
@@ -133,7 +133,7 @@ namespace ParkingTime.Data
             {
                 // Only ID is inserted, so every other setting keeps its column default until set;
                 // the App fields are not loaded on this path.
-                Database.QueryAsync<Configuracion>("INSERT INTO [Configuracion] (ID) VALUES (1)");
+                Database.QueryAsync<Configuracion>("INSERT INTO [Configuracion] (ID) VALUES (1)").Wait();
             }
             //2 Si hay datos en BD usa esos datos para mostrar en APP
             else
@@ -381,7 +381,7 @@ namespace ParkingTime.Data
         /// Recomputes the price total from the Tiempos rows still present, while the count and
         /// minutes are decremented. Run it after the row is deleted.
         /// </summary>
-        public async void actualizarMensualBorra(int mes, int año, int totalMinutos)
+        public async Task actualizarMensualBorra(int mes, int año, int totalMinutos)
         {
             int uno = 1;
             CultureInfo culture = new CultureInfo("en-US");

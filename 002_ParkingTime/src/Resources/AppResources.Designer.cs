@@ -689,5 +689,47 @@ namespace ParkingTime.Resources {
                 return ResourceManager.GetString("_totalRegistros", resourceCulture);
             }
         }
+        
+        internal static string _complete_field {
+            get {
+                return ResourceManager.GetString("_complete_field", resourceCulture);
+            }
+        }
+        
+        internal static string _dataSavedOK {
+            get {
+                return ResourceManager.GetString("_dataSavedOK", resourceCulture);
+            }
+        }
+        
+        internal static string _errorAmpm {
+            get {
+                return ResourceManager.GetString("_errorAmpm", resourceCulture);
+            }
+        }
+        
+        internal static string _mensaje15 {
+            get {
+                return ResourceManager.GetString("_mensaje15", resourceCulture);
+            }
+        }
+        
+        internal static string _mensaje151 {
+            get {
+                return ResourceManager.GetString("_mensaje151", resourceCulture);
+            }
+        }
+        
+        internal static string _mensaje154 {
+            get {
+                return ResourceManager.GetString("_mensaje154", resourceCulture);
+            }
+        }
+        
+        internal static string _minutosCobrados {
+            get {
+                return ResourceManager.GetString("_minutosCobrados", resourceCulture);
+            }
+        }
     }
 }

@@ -35,6 +35,8 @@ namespace ParkingTime
         public App()
         {
             InitializeComponent();
+
+            MainPage = new MainTabs();
         }
 
         /// <summary>

@@ -128,6 +128,17 @@ namespace ParkingTime
             }
         }
 
+        /// <summary>
+        /// Draws the eye to the results: their background goes from the first colour to the
+        /// second and back again.
+        /// </summary>
+        private void DoubleAnimation(Color color1, Color color2)
+        {
+            Action<double> fondo = t => minutosCalcular.BackgroundColor = totalCalcular.BackgroundColor = TotalImporteCalcular.BackgroundColor =
+                Color.FromRgba(color1.R + (color2.R - color1.R) * t, color1.G + (color2.G - color1.G) * t, color1.B + (color2.B - color1.B) * t, color1.A + (color2.A - color1.A) * t);
+            new Animation { { 0, 0.5, new Animation(fondo, 0, 1) }, { 0.5, 1, new Animation(fondo, 1, 0) } }.Commit(this, "DoubleAnimation", length: 600);
+        }
+
         private async void btn_calcula_ClickedCalcular(object sender, EventArgs e)
         {
             try
@@ -444,12 +455,12 @@ namespace ParkingTime
             var url = string.Empty;
             var package = string.Empty;
             // Platforms other than iOS and Android leave url empty, and nothing is opened.
-            if (CrossDeviceInfo.Current.Platform == Platform.iOS)
+            if (CrossDeviceInfo.Current.Platform == Plugin.DeviceInfo.Abstractions.Platform.iOS)
             {
                 package = "YOUR_APP_STORE_ID";
                 url = "itms-apps://itunes.apple.com/WebObjects/MZStore.woa/wa/viewContentsUserReviews?id=" + package + "&amp;onlyLatestVersion=true&amp;pageNumber=0&amp;sortOrdering=1&amp;type=Purple+Software";
             }
-            else if (CrossDeviceInfo.Current.Platform == Platform.Android)
+            else if (CrossDeviceInfo.Current.Platform == Plugin.DeviceInfo.Abstractions.Platform.Android)
             {
                 package = "com.peltaro.parkingtime";
                 url = "https://play.google.com/store/apps/details?id=" + package;
@@ -490,7 +501,7 @@ namespace ParkingTime
         private async void btn_TestPDF_ClickedInformes(object sender, EventArgs e)
         {
 
-            await PopupNavigation.PushAsync(new PopupInformeTest(), true);
+            await PopupNavigation.PushAsync(new PopupInforme2(), true);
         }
 
 

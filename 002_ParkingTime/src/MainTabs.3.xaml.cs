@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using Syncfusion.Pdf;
-using Syncfusion.Pdf.Grid;
-using Syncfusion.Pdf.Parsing;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ParkingTime.Models;
@@ -267,7 +265,7 @@ namespace ParkingTime
                 return;
             }
 
-            var _Tiempo = App.Database.GetItemsMensual();
+            var _Tiempo = App.Database.GetItemsResumenMensual();
             listViewProMensual.ItemsSource = await _Tiempo;
             pick_yearMensual.TextColor = Color.Gray;
         }

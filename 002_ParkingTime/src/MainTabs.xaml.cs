@@ -18,7 +18,6 @@ using Plugin.MtAdmob;
 using MarcTron.Plugin;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views.Options;
-using Xamarin.CommunityToolkit.UI.Views;
 
 namespace ParkingTime
 {
@@ -45,6 +44,8 @@ namespace ParkingTime
         public MainTabs()
         {
             InitializeComponent();
+            listViewProDiario.ItemTemplate = new DataTemplate(LoadDataTemplate);
+            listViewProMensual.ItemTemplate = new DataTemplate(new MonthlySummaryTemplate { root = this }.LoadDataTemplate);
 
             //Comprobar si el usuario está o no en europa para mostrar o no el botón de GDPR
             CultureInfo ci = CultureInfo.CurrentCulture;
@@ -179,25 +180,6 @@ namespace ParkingTime
 
             return accessValid;
         }
-        private async Task ToastAsync(string texto, Int32 duracion, Xamarin.Forms.Color color)
-        {
-            var messageOptions = new MessageOptions
-            {
-                Foreground = Xamarin.Forms.Color.White,
-                Font = Xamarin.Forms.Font.SystemFontOfSize(16),
-                Message = texto, //Hier kommt der anzuzeigende Text
-            };
-
-            var options = new ToastOptions
-            {
-                MessageOptions = messageOptions,
-                Duration = TimeSpan.FromMilliseconds(duracion),
-                BackgroundColor = color,
-                IsRtl = false,
-            };
-            await this.DisplayToastAsync(options);
-        }
-
         #region SUSCRIPCIONES (PRO)
         async void PopUpSuscripcion_ClickedMas(object sender, EventArgs e)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rg.Plugins.Popup.Extensions;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
@@ -16,8 +15,6 @@ using Xamarin.Forms.Xaml;
 using Syncfusion.SfBusyIndicator.XForms;
 using Rg.Plugins.Popup.Pages;
 using MarcTron.Plugin;
-using MarcTron.Plugin.Rewarded;
-using MarcTron.Plugin.Extra;
 
 namespace ParkingTime
 {

@@ -1,6 +1,5 @@
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
-using Syncfusion.Pdf.Security;
 using Syncfusion.Pdf.Tables;
 using System;
 using System.Linq;
@@ -11,8 +10,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Pages;
 using MarcTron.Plugin;
-using MarcTron.Plugin.Extra;
-using Rg.Plugins.Popup.Animations;
 using ParkingTime.Resources;
 
 

@@ -45,9 +45,9 @@ namespace ParkingTime
                 var codeItem = (Tiempos)BindingContext;
                 await App.Database.DeleteItemAsync(codeItem);
                 // Runs after the row is removed, using the deleted record's month, year and
-                // minutes, so the monthly total drops by exactly this record's time. It is not
-                // awaited.
-                App.Database.actualizarMensualBorra(codeItem.data_fecha_mes, codeItem.data_fecha_año, codeItem.data_minutos);
+                // minutes, so the monthly total drops by exactly this record's time. It is
+                // awaited, so the clean-up below sees the new totals.
+                await App.Database.actualizarMensualBorra(codeItem.data_fecha_mes, codeItem.data_fecha_año, codeItem.data_minutos);
                 // Must follow the monthly update so a month whose total just reached zero is
                 // removed.
                 App.Database.MensualEliminarMesesVacios();

@@ -117,6 +117,21 @@ namespace ParkingTime.Models
         public int data_fecha_dia { get; set; }
 
         public string data_matricula { get; set; }
+
+        /// <summary>
+        /// Set together by btn_guardar_ClickedCalcular: the day, the entry and exit moments and
+        /// the text of the result, currency and kind of operation.
+        /// </summary>
+        public DateTime Fecha { get; set; }
+        public DateTime Entrada { get; set; }
+        public DateTime Salida { get; set; }
+        public string Matricula { get; set; }
+        public string Comentario { get; set; }
+        public double Importe { get; set; }
+        public string DiferenciaMinutos { get; set; }
+        public string DiferenciaHora { get; set; }
+        public string Moneda { get; set; }
+        public string TipoOper { get; set; }
     }
 
 }

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -9,7 +9,7 @@ namespace ParkingTime.Tests
 {
     /// <summary>
     /// Every test of this run shares one new data folder (the database and the PDF files) and the
-    /// Android platform that Forms.Init sets up.
+    /// Android platform that Forms.Init sets up; Ejecutar runs the whole program.
     /// </summary>
     static class Plataforma
     {
@@ -18,19 +18,42 @@ namespace ParkingTime.Tests
             var carpeta = Path.Combine(Path.GetTempPath(), "parkingtime-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(carpeta);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", carpeta);
-            Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            // The head's activity loads the head's assembly first, so DependencyService finds its classes.
+            Xamarin.Forms.Forms.Init(new ParkingTime.Droid.MainActivity(), null);
         }
 
         public static void Iniciar() { }
 
+        /// <summary>
+        /// Runs the program as the README's start command does, with these lines as its standard
+        /// input (touches and answers to alerts); returns what it printed.
+        /// </summary>
+        public static string Ejecutar(params string[] lineas)
+        {
+            var (entrada, salida) = (Console.In, Console.Out);
+            var pantalla = new StringWriter();
+            Console.SetIn(new StringReader(string.Join("\n", lineas)));
+            Console.SetOut(pantalla);
+            try
+            {
+                ParkingTime.Droid.Program.Main();
+            }
+            finally
+            {
+                Console.SetIn(entrada);
+                Console.SetOut(salida);
+            }
+            return pantalla.ToString();
+        }
+
         /// <summary>Waits for a write that the program starts and does not wait for.</summary>
-        public static void Esperar(Func<bool> condicion)
+        public static async Task Esperar(Func<Task<bool>> condicion)
         {
             var limite = DateTime.UtcNow.AddSeconds(10);
-            while (!condicion())
+            while (!await condicion())
             {
                 Assert.True(DateTime.UtcNow < limite, "the expected change never happened");
-                Thread.Sleep(20);
+                await Task.Delay(20);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace ParkingTime.Tests
             data_matricula = "1234ABC"
         };
 
-        Mensual Mes(int mes, int año) => db.GetItemsResumenMensual().Result.SingleOrDefault(m => m.mensual_fecha_mes == mes && m.mensual_fecha_año == año);
+        async Task<Mensual> Mes(int mes, int año) => (await db.GetItemsResumenMensual()).SingleOrDefault(m => m.mensual_fecha_mes == mes && m.mensual_fecha_año == año);
 
         [Fact]
         public async Task UnaEstanciaCreaSuMesYLaSegundaLoSuma()
@@ -51,8 +51,8 @@ namespace ParkingTime.Tests
             Assert.False(App._primerRegistroDelMes);
             db.actualizarMensual(3, 2011, 1.88, 45);
 
-            Plataforma.Esperar(() => Mes(3, 2011).mensual_registros_total == 2);
-            var mes = Mes(3, 2011);
+            await Plataforma.Esperar(async () => (await Mes(3, 2011)).mensual_registros_total == 2);
+            var mes = await Mes(3, 2011);
             Assert.Equal(145, mes.mensual_total_minutos);
             Assert.Equal(2, mes.mensual_total_h);
             Assert.Equal(25, mes.mensual_total_m);
@@ -72,7 +72,7 @@ namespace ParkingTime.Tests
             await db.DeleteItemAsync(primera);
             await db.actualizarMensualBorra(5, 2012, 90);
             db.MensualEliminarMesesVacios();
-            var mes = Mes(5, 2012);
+            var mes = await Mes(5, 2012);
             Assert.Equal(1, mes.mensual_registros_total);
             Assert.Equal(40, mes.mensual_total_minutos);
             Assert.Equal(0, mes.mensual_total_h);
@@ -82,7 +82,7 @@ namespace ParkingTime.Tests
             await db.DeleteItemAsync(segunda);
             await db.actualizarMensualBorra(5, 2012, 40);
             db.MensualEliminarMesesVacios();
-            Plataforma.Esperar(() => Mes(5, 2012) == null);
+            await Plataforma.Esperar(async () => await Mes(5, 2012) == null);
         }
 
         [Fact]
@@ -111,18 +111,18 @@ namespace ParkingTime.Tests
         }
 
         [Fact]
-        public void LosAjustesSeCreanEnUnaBaseVaciaYSeLeenDespues()
+        public async Task LosAjustesSeCreanEnUnaBaseVaciaYSeLeenDespues()
         {
             using (var conexion = new SQLiteConnection(Constants.DatabasePath))
                 conexion.Execute("DELETE FROM [Configuracion]");
 
             db.VerificarSiHaySettings();
-            Assert.NotNull(db.GetConfig().Result);
+            Assert.NotNull(await db.GetConfig());
 
             db.GuardarPrecioPorDefecto("2.5");
             db.GuardarMinutosGratis("10");
             db.GuardarMoneda("€");
-            Plataforma.Esperar(() => db.GetConfig().Result.settings_moneda == "€" && db.GetConfig().Result.settings_minutos_gratis == "10");
+            await Plataforma.Esperar(async () => (await db.GetConfig()) is var c && c.settings_moneda == "€" && c.settings_minutos_gratis == "10");
             App._settings_precio_hora = App._settings_minutos_gratis = App._settings_moneda = null;
 
             db.VerificarSiHaySettings();

@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.OS;
 using AndroidX.Core.View;
-using Android.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Runtime;

@@ -103,6 +103,9 @@ namespace Xamarin.Forms
         static readonly List<Alarm> alarms = new List<Alarm>();
         static readonly Stopwatch clock = Stopwatch.StartNew();
         static TimeSpan lastWork;
+        /// <summary>Async void methods (the app's event handlers) started on the main thread and not yet finished.</summary>
+        static int operations;
+        static readonly TimeSpan Patience = TimeSpan.FromSeconds(10);
 
         public static Thread Thread;
 
@@ -126,9 +129,9 @@ namespace Xamarin.Forms
         }
 
         /// <summary>
-        /// Runs posted work and due timers until none is queued and nothing has been posted or run for
-        /// the quiet time; a timer still pending then (a toast's duration) is run at once instead of
-        /// waited for.
+        /// Runs posted work and due timers until none is queued, no async void handler is running and
+        /// nothing has been posted or run for the quiet time; a timer still pending then (a toast's
+        /// duration) is run at once instead of waited for.
         /// </summary>
         public static void RunUntilIdle()
         {
@@ -152,8 +155,14 @@ namespace Xamarin.Forms
                         var until = alarm != null && alarm.Due < lastWork + Quiet ? alarm.Due : lastWork + Quiet;
                         Monitor.Wait(gate, until - now);
                     }
-                    else if (alarm == null)
+                    else if (alarm == null && operations == 0)
                         return;
+                    else if (alarm == null)
+                    {
+                        // An async void handler is still waiting for work off the main thread.
+                        if (now - lastWork > Patience) return;
+                        Monitor.Wait(gate, Quiet);
+                    }
                     else
                         alarm.Due = now;
                 }
@@ -167,6 +176,8 @@ namespace Xamarin.Forms
         public class Context : SynchronizationContext
         {
             public override void Post(SendOrPostCallback d, object state) => MainLoop.Post(() => d(state));
+            public override void OperationStarted() { lock (gate) operations++; }
+            public override void OperationCompleted() { lock (gate) { operations--; Monitor.Pulse(gate); } }
             public override SynchronizationContext CreateCopy() => this;
         }
     }

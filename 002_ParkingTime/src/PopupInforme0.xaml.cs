@@ -251,7 +251,7 @@ namespace ParkingTime
                 doc.Close(true);
 
                 //Save and launch the file.
-                DependencyService.Get<ISave>().Save("ParkingTime_inf00.pdf", "application / pdf", stream);
+                DependencyService.Get<ISave>().Save("ParkingTime_inf00.pdf", "application/pdf", stream);
             }
         }
 
@@ -371,9 +371,11 @@ namespace ParkingTime
         }
         void Current_OnRewarded(object sender, EventArgs e)
         {
+            // Every report popup opened so far hears this event: only the one whose tap asked for
+            // the ad (its busy indicator runs) takes the reward.
+            HaVistoElVideo = busyindicator.IsBusy;
             busyindicator.IsVisible = false;
             busyindicator.IsBusy = false;
-            HaVistoElVideo = true;
         }
         void Current_OnRewardedVideoStarted(object sender, EventArgs e)
         {

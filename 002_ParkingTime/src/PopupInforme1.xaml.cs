@@ -162,7 +162,7 @@ namespace ParkingTime
                 string TotalRegistros = AppResources._totalRegistros + App._PDF_registrosTotalMes.ToString();
                 graphics.DrawString(TotalRegistros, subHeadingFont10, new PdfSolidBrush(white), new Syncfusion.Drawing.PointF(445, 10));
 
-                string TotalImporte = AppResources._TotalImporte + App._PDF_importeTotalMes.ToString();
+                string TotalImporte = AppResources._TotalImporte + Math.Round(App._PDF_importeTotalMes, 2).ToString();
                 graphics.DrawString(TotalImporte, subHeadingFont10, new PdfSolidBrush(white), new Syncfusion.Drawing.PointF(445, 20));
 
 
@@ -339,9 +339,11 @@ namespace ParkingTime
         /// </summary>
         void Current_OnRewarded(object sender, EventArgs e)
         {
+            // Every report popup opened so far hears this event: only the one whose tap asked for
+            // the ad (its busy indicator runs) takes the reward.
+            HaVistoElVideo = busyindicator.IsBusy;
             busyindicator.IsVisible = false;
             busyindicator.IsBusy = false;
-            HaVistoElVideo = true;
         }
 
         void Current_OnRewardedVideoStarted(object sender, EventArgs e)

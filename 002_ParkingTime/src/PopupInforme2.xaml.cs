@@ -144,11 +144,11 @@ namespace ParkingTime
                 string TotalPoints = AppResources._totalRegistros + customerDetails.Count().ToString();
                 graphics2.DrawString(TotalPoints, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 15));
 
-                string TotalUnits = AppResources._TotalImporte + App._totalImporteInforme2.ToString();
+                string TotalUnits = AppResources._TotalImporte + Math.Round(App._totalImporteInforme2, 2).ToString();
                 graphics2.DrawString(TotalUnits, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 25));
 
-                // The average is rounded to two decimals for display only, e.g. 12.3456 is printed
-                // as 12.35. The total is printed unrounded.
+                // The total and the average are rounded to two decimals for display only, e.g.
+                // 12.3456 is printed as 12.35.
                 string TotalAmmount = AppResources._mediaPorVehiculo + Math.Round(App._MediaImporteInforme2, 2).ToString();
                 graphics2.DrawString(TotalAmmount, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 35));
 
@@ -201,7 +201,7 @@ namespace ParkingTime
 
                 // The platform service writes the PDF under this fixed name, so a later report
                 // replaces the earlier file.
-                DependencyService.Get<ISave>().Save("ParkingTime_inf02.pdf", "application / pdf", stream);
+                DependencyService.Get<ISave>().Save("ParkingTime_inf02.pdf", "application/pdf", stream);
                 #endregion
 
             }
@@ -332,9 +332,11 @@ namespace ParkingTime
         /// </summary>
         private void Current_OnRewarded(object sender, EventArgs e)
         {
+            // Every report popup opened so far hears this event: only the one whose tap asked for
+            // the ad (its busy indicator runs) takes the reward.
+            HaVistoElVideo = busyindicator.IsBusy;
             busyindicator.IsVisible = false;
             busyindicator.IsBusy = false;
-            HaVistoElVideo = true;
         }
 
         private void Current_OnRewardedVideoStarted(object sender, EventArgs e)

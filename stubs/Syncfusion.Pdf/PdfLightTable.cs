@@ -33,18 +33,18 @@ namespace Syncfusion.Pdf.Tables
             {
                 var font = style?.Font ?? new PdfStandardFont(PdfFontFamily.Helvetica, 10);
                 var format = style?.StringFormat ?? new PdfStringFormat();
-                float height = font.Size + 2 * pad;
+                var lines = cells.Select(c => Lines(c, font, width - 2 * pad)).ToList();
+                float height = font.Size * (1 + 1.2f * (lines.Max(l => l.Count) - 1)) + 2 * pad;
                 if (y + height > page.ContentBottom && y > 0)
                 {
                     page = page.Document.Pages.Add();
                     y = top = 0;
                 }
                 float x = location.X;
-                foreach (var cell in cells)
+                foreach (var cell in lines)
                 {
-                    var text = cell;
-                    while (text.Length > 0 && font.Width(text) > width - 2 * pad) text = text.Substring(0, text.Length - 1);
-                    page.Graphics.DrawString(text, font, black, new PointF(x + pad + format.Offset(width - 2 * pad, font.Width(text)), y + pad));
+                    for (int i = 0; i < cell.Count; i++)
+                        page.Graphics.DrawString(cell[i], font, black, new PointF(x + pad + format.Offset(width - 2 * pad, font.Width(cell[i])), y + pad + i * font.Size * 1.2f));
                     x += width;
                 }
                 y += height;
@@ -53,6 +53,29 @@ namespace Syncfusion.Pdf.Tables
             foreach (var item in items)
                 Row(columns.Select(c => (item == null ? null : c.GetValue(item))?.ToString() ?? ""), Style.DefaultStyle);
             return new PdfLayoutResult(page, new RectangleF(location.X, top, width * columns.Length, y - top));
+        }
+
+        // A cell's text in lines that fit its width, as the real table wraps it (the row grows to its
+        // tallest cell): broken at spaces, and a word that is still too wide at a character.
+        static List<string> Lines(string text, PdfFont font, float width)
+        {
+            var lines = new List<string>();
+            var line = "";
+            foreach (var word in text.Split(' '))
+            {
+                var longer = line.Length == 0 ? word : line + " " + word;
+                if (line.Length > 0 && font.Width(longer) > width) { lines.Add(line); longer = word; }
+                while (longer.Length > 1 && font.Width(longer) > width)
+                {
+                    var n = longer.Length - 1;
+                    while (n > 1 && font.Width(longer.Substring(0, n)) > width) n--;
+                    lines.Add(longer.Substring(0, n));
+                    longer = longer.Substring(n);
+                }
+                line = longer;
+            }
+            lines.Add(line);
+            return lines;
         }
     }
 

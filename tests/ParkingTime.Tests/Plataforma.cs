@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading.Tasks;
 using Xunit;
@@ -18,6 +19,8 @@ namespace ParkingTime.Tests
             var carpeta = Path.Combine(Path.GetTempPath(), "parkingtime-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(carpeta);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", carpeta);
+            // The tests read the English texts and formats, whatever the machine's language.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
             // The head's activity loads the head's assembly first, so DependencyService finds its classes.
             Xamarin.Forms.Forms.Init(new ParkingTime.Droid.MainActivity(), null);
         }

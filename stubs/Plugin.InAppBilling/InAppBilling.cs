@@ -12,17 +12,13 @@ namespace Plugin.InAppBilling
 
     public class InAppBillingProduct
     {
-        public string ProductId { get; set; }
-        public string Name { get; set; }
         public string LocalizedPrice { get; set; }
     }
 
     public class InAppBillingPurchase
     {
-        public string Id { get; set; }
         public string ProductId { get; set; }
         public PurchaseState State { get; set; }
-        public DateTime TransactionDateUtc { get; set; }
     }
 
     public class InAppBillingPurchaseException : Exception
@@ -47,14 +43,14 @@ namespace Plugin.InAppBilling
 
     public class InAppBillingImplementation : IInAppBilling
     {
-        static readonly Dictionary<string, DateTime> subscriptions = new Dictionary<string, DateTime>();
+        static readonly HashSet<string> subscriptions = new HashSet<string>();
 
         /// <summary>For tests only: makes a subscription active (or not) for GetPurchasesAsync.</summary>
         public static void SetSubscriptionActive(string productId, bool active)
         {
             lock (subscriptions)
             {
-                if (active) subscriptions[productId] = DateTime.UtcNow;
+                if (active) subscriptions.Add(productId);
                 else subscriptions.Remove(productId);
             }
         }
@@ -69,8 +65,8 @@ namespace Plugin.InAppBilling
         {
             lock (subscriptions)
             {
-                var list = itemType != ItemType.Subscription ? new List<InAppBillingPurchase>() : subscriptions.Select(p => new InAppBillingPurchase
-                    { Id = "test." + p.Key, ProductId = p.Key, State = PurchaseState.Purchased, TransactionDateUtc = p.Value }).ToList();
+                var list = itemType != ItemType.Subscription ? new List<InAppBillingPurchase>() : subscriptions.Select(id => new InAppBillingPurchase
+                    { ProductId = id, State = PurchaseState.Purchased }).ToList();
                 return Task.FromResult<IEnumerable<InAppBillingPurchase>>(list);
             }
         }

@@ -67,9 +67,5 @@ namespace MarcTron.Plugin
 
 namespace Plugin.MtAdmob
 {
-    public class MTAdView : ContentView
-    {
-        public static readonly BindableProperty AdsIdProperty = BindableProperty.Create(nameof(AdsId), typeof(string), typeof(MTAdView), null);
-        public string AdsId { get => (string)GetValue(AdsIdProperty); set => SetValue(AdsIdProperty, value); }
-    }
+    public class MTAdView : ContentView { }
 }

@@ -3,9 +3,9 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using ParkingTime.Models;
-using SQLite;
 using Xamarin.Forms;
 using Xunit;
+using static ParkingTime.Tests.Plataforma;
 
 namespace ParkingTime.Tests
 {
@@ -27,8 +27,6 @@ namespace ParkingTime.Tests
 
         internal static string[] Guardar(string fecha, string entrada, string salida, string descanso, string precio, string matricula, string comentario = "") =>
             Calcular(fecha, entrada, salida, descanso, precio, matricula, comentario).Append("tap btn_guardarCalcular").ToArray();
-
-        static T Vista<T>(string nombre) where T : Element => Application.Current.MainPage.FindByName<T>(nombre);
 
         static string[] Lineas(string salida) => salida.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
 
@@ -67,9 +65,7 @@ namespace ParkingTime.Tests
         [Fact]
         public void TrasOchoCalculosSinSuscripcionSaleUnIntersticialYLaCuentaEmpiezaDeNuevo()
         {
-            Plataforma.Iniciar();
-            using (var conexion = new SQLiteConnection(Constants.DatabasePath))
-                conexion.Execute("UPDATE [Configuracion] SET [settings_operaciones_seguidas] = 0");
+            Plataforma.Sql("UPDATE [Configuracion] SET [settings_operaciones_seguidas] = 0");
 
             var toques = Calcular("2001-02-05", "08:00", "09:00", "0", "2").Concat(Enumerable.Repeat("tap btn_calcularCalcular", 9));
             var salida = Plataforma.Ejecutar(toques.ToArray());

@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Resources;
 using Plugin.InAppBilling;
 using Xunit;
+using static ParkingTime.Tests.CalculadoraTests;
+using static ParkingTime.Tests.Plataforma;
 
 namespace ParkingTime.Tests
 {
@@ -16,18 +17,6 @@ namespace ParkingTime.Tests
     public class InformesTests
     {
         public InformesTests() => Plataforma.Iniciar();
-
-        static string Texto(string nombre) => new ResourceManager("ParkingTime.Resources.AppResources", typeof(App).Assembly).GetString(nombre);
-
-        /// <summary>The touches that save one stay: day, entry and exit "hh:mm", free minutes, price per hour.</summary>
-        static string[] Estancia(string dia, string entrada, string salida, int libres, double precio, string matricula, string comentario) => new[]
-        {
-            "tab 0", "date fechaCalcular " + dia, "type h1Calcular " + entrada[..2], "type m1Calcular " + entrada[3..],
-            "type h2Calcular " + salida[..2], "type m2Calcular " + salida[3..], "type timebreakCalcular " + libres,
-            "type entry_precioHoraCalcular " + precio.ToString(System.Globalization.CultureInfo.InvariantCulture),
-            "type entry_matricula " + matricula, "type entry_comentarioCalcular " + comentario,
-            "tap btn_calcularCalcular", "tap btn_guardarCalcular",
-        };
 
         /// <summary>The report's path beside the database, with any earlier file removed.</summary>
         static string Borrado(string nombre)
@@ -47,16 +36,14 @@ namespace ParkingTime.Tests
                 .Select(l => string.Join(" ", l.OrderBy(w => w.BoundingBox.Left).Select(w => w.Text))))).ToList();
         }
 
-        static string Fecha(int a, int m, int d) => new DateTime(a, m, d).ToString("yyyy-MM-dd");
-
         [Fact]
         public void ElInformeDelMesTrasElAnuncioListaLasEstanciasDeEseMes()
         {
             var ruta = Borrado("ParkingTime_inf00.pdf");
-            var salida = Plataforma.Ejecutar(Estancia(Fecha(2019, 2, 4), "08:15", "10:45", 10, 2.5, "INF0A", "I0 uno")
-                .Concat(Estancia(Fecha(2019, 2, 4), "09:00", "12:30", 0, 2, "INF0B", "I0 dos"))
-                .Concat(Estancia(Fecha(2019, 2, 21), "14:10", "15:00", 5, 3, "INF0C", "I0 tres"))
-                .Concat(Estancia(Fecha(2019, 3, 1), "07:00", "08:00", 0, 1.5, "INF0D", "I0 marzo"))
+            var salida = Plataforma.Ejecutar(Guardar("2019-02-04", "08:15", "10:45", "10", "2.5", "INF0A", "I0 uno")
+                .Concat(Guardar("2019-02-04", "09:00", "12:30", "0", "2", "INF0B", "I0 dos"))
+                .Concat(Guardar("2019-02-21", "14:10", "15:00", "5", "3", "INF0C", "I0 tres"))
+                .Concat(Guardar("2019-03-01", "07:00", "08:00", "0", "1.5", "INF0D", "I0 marzo"))
                 .Concat(new[] { "tab 3", "tap btn_inf0Informes", "show pick_mes", "show pick_año", "pick pick_mes 1", "pick pick_año 19", "tap btn_lanzarInfome" })
                 .ToArray()).Replace("\r", "");
 
@@ -78,10 +65,10 @@ namespace ParkingTime.Tests
         public void ElInformeDelMesConPreciosDaElImporteDeCadaEstanciaYLosTotales()
         {
             var ruta = Borrado("ParkingTime_inf01.pdf");
-            var salida = Plataforma.Ejecutar(Estancia(Fecha(2018, 6, 7), "08:15", "10:45", 10, 2.5, "INF1A", "I1 uno")
-                .Concat(Estancia(Fecha(2018, 6, 7), "09:00", "10:00", 0, 2.2, "INF1B", "I1 dos"))
-                .Concat(Estancia(Fecha(2018, 6, 22), "14:10", "15:00", 5, 3, "INF1C", "I1 tres"))
-                .Concat(Estancia(Fecha(2018, 7, 2), "07:00", "08:00", 0, 1.5, "INF1D", "I1 julio"))
+            var salida = Plataforma.Ejecutar(Guardar("2018-06-07", "08:15", "10:45", "10", "2.5", "INF1A", "I1 uno")
+                .Concat(Guardar("2018-06-07", "09:00", "10:00", "0", "2.2", "INF1B", "I1 dos"))
+                .Concat(Guardar("2018-06-22", "14:10", "15:00", "5", "3", "INF1C", "I1 tres"))
+                .Concat(Guardar("2018-07-02", "07:00", "08:00", "0", "1.5", "INF1D", "I1 julio"))
                 .Concat(new[] { "tab 3", "tap btn_inf1Informes", "pick pick_mes 5", "pick pick_año 18", "tap btn_lanzarInfome" })
                 .ToArray());
 
@@ -101,10 +88,10 @@ namespace ParkingTime.Tests
             InAppBillingImplementation.SetSubscriptionActive("parkingtime.pro", true);
             try
             {
-                var salida = Plataforma.Ejecutar(Estancia(Fecha(2017, 9, 14), "08:15", "10:45", 10, 2.5, "INF2A", "I2 uno")
-                    .Concat(Estancia(Fecha(2017, 9, 14), "09:00", "10:00", 0, 2.2, "INF2B", "I2 dos"))
-                    .Concat(Estancia(Fecha(2017, 9, 15), "14:10", "15:00", 5, 3, "INF2C", "I2 otro"))
-                    .Concat(new[] { "tab 3", "tap btn_inf2Informes", "date picker_fechaCalcular " + Fecha(2017, 9, 14), "tap btn_lanzarInfome" })
+                var salida = Plataforma.Ejecutar(Guardar("2017-09-14", "08:15", "10:45", "10", "2.5", "INF2A", "I2 uno")
+                    .Concat(Guardar("2017-09-14", "09:00", "10:00", "0", "2.2", "INF2B", "I2 dos"))
+                    .Concat(Guardar("2017-09-15", "14:10", "15:00", "5", "3", "INF2C", "I2 otro"))
+                    .Concat(new[] { "tab 3", "tap btn_inf2Informes", "date picker_fechaCalcular 2017-09-14", "tap btn_lanzarInfome" })
                     .ToArray());
 
                 Assert.DoesNotContain("Ad: rewarded", salida);
@@ -128,7 +115,7 @@ namespace ParkingTime.Tests
         public void UnMesSinEstanciasDaElAvisoSinArchivoYElBotonVuelveAServir()
         {
             var ruta = Borrado("ParkingTime_inf00.pdf");
-            var salida = Plataforma.Ejecutar(Estancia(Fecha(2016, 12, 5), "10:00", "11:00", 0, 2, "INFVA", "IV dic")
+            var salida = Plataforma.Ejecutar(Guardar("2016-12-05", "10:00", "11:00", "0", "2", "INFVA", "IV dic")
                 .Concat(new[] { "tab 3", "tap btn_inf0Informes", "pick pick_mes 10", "pick pick_año 16", "tap btn_lanzarInfome", "pick pick_mes 11", "tap btn_lanzarInfome" })
                 .ToArray());
 

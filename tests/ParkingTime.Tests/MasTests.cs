@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Resources;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using ParkingTime.Models;
@@ -11,6 +10,7 @@ using Rg.Plugins.Popup.Services;
 using SQLite;
 using Xamarin.Forms;
 using Xunit;
+using static ParkingTime.Tests.Plataforma;
 
 namespace ParkingTime.Tests
 {
@@ -28,19 +28,8 @@ namespace ParkingTime.Tests
                 return conexion.Table<Configuracion>().First(c => c.ID == 1);
         }
 
-        static void Sql(string sql, params object[] args)
-        {
-            using (var conexion = new SQLiteConnection(Constants.DatabasePath))
-                conexion.Execute(sql, args);
-        }
-
         /// <summary>The settings are written without being awaited: wait until row 1 shows them.</summary>
         static Task Guardado(Func<Configuracion, bool> condicion) => Plataforma.Esperar(() => Task.FromResult(condicion(Ajustes())));
-
-        /// <summary>A view of the page that the last run left on screen.</summary>
-        static T Vista<T>(string nombre) where T : VisualElement => Application.Current.MainPage.FindByName<T>(nombre);
-
-        static string Texto(string nombre) => new ResourceManager("ParkingTime.Resources.AppResources", typeof(App).Assembly).GetString(nombre);
 
         static string Lineas(string salida) => salida.Replace("\r", "");
 

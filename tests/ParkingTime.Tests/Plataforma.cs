@@ -1,6 +1,9 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Resources;
+using SQLite;
+using Xamarin.Forms;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -26,6 +29,19 @@ namespace ParkingTime.Tests
         }
 
         public static void Iniciar() { }
+
+        /// <summary>A view of the main page that the last run left on screen.</summary>
+        public static T Vista<T>(string nombre) where T : Element => Application.Current.MainPage.FindByName<T>(nombre);
+
+        /// <summary>A string of the app's resources, in the language the tests run in.</summary>
+        public static string Texto(string nombre) => new ResourceManager("ParkingTime.Resources.AppResources", typeof(App).Assembly).GetString(nombre);
+
+        /// <summary>Prepares or clears data straight in the program's database file.</summary>
+        public static void Sql(string sql, params object[] args)
+        {
+            using (var conexion = new SQLiteConnection(Constants.DatabasePath))
+                conexion.Execute(sql, args);
+        }
 
         /// <summary>
         /// Runs the program as the README's start command does, with these lines as its standard

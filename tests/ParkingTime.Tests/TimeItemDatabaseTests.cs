@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ParkingTime.Data;
 using ParkingTime.Models;
-using SQLite;
 using Xunit;
 
 namespace ParkingTime.Tests
@@ -113,8 +112,7 @@ namespace ParkingTime.Tests
         [Fact]
         public async Task LosAjustesSeCreanEnUnaBaseVaciaYSeLeenDespues()
         {
-            using (var conexion = new SQLiteConnection(Constants.DatabasePath))
-                conexion.Execute("DELETE FROM [Configuracion]");
+            Plataforma.Sql("DELETE FROM [Configuracion]");
 
             db.VerificarSiHaySettings();
             Assert.NotNull(await db.GetConfig());

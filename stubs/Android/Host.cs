@@ -95,6 +95,13 @@ namespace Xamarin.Forms.Platform.Android
             var words = line.Split(new[] { ' ' }, 3);
             if (words[0] == "") return;
             string command = words[0], name = words.Length > 1 ? words[1] : "", text = words.Length > 2 ? words[2] : "";
+            if (command == "back")
+            {
+                // Android's back button: closes the top popup, else the top modal page.
+                if (PopupNavigation.Instance.PopupStack.Count > 0) PopupNavigation.Instance.PopAsync();
+                else Modals.LastOrDefault()?.Navigation.PopModalAsync();
+                return;
+            }
             if (command == "tab") (name, text) = ("tabView", name);
             var view = (command == "tab" ? Application.Current?.MainPage : Top)?.FindByName<object>(name);
             var number = int.TryParse(text, out var n) ? n : -1;

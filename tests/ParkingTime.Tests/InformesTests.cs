@@ -127,5 +127,19 @@ namespace ParkingTime.Tests
             Assert.Contains(Texto("_diciembre") + " 2016", texto);
             Assert.Contains("\n5 10:00 11:00 0 1:00 IV dic\n", texto);
         }
+
+        [Fact]
+        public void ElBotonAtrasCierraElPopupDelInformeYLaCalculadoraVuelveAServir()
+        {
+            var ruta = Borrado("ParkingTime_inf00.pdf");
+            var salida = Plataforma.Ejecutar(Guardar("2015-05-11", "10:00", "11:00", "0", "2", "INFAT")
+                .Concat(new[] { "tab 3", "tap btn_inf0Informes", "pick pick_mes 4", "pick pick_año 15", "tap btn_lanzarInfome", "back" })
+                .Concat(Calcular("2001-02-03", "08:15", "10:45", "10", "2.5")).Append("show TotalImporteCalcular")
+                .ToArray()).Replace("\r", "");
+
+            Assert.Contains($"Open file: {ruta} (application/pdf)", salida);
+            Assert.DoesNotContain("No view named", salida);
+            Assert.EndsWith("\n5.83", salida.TrimEnd());
+        }
     }
 }

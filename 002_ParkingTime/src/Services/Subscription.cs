@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Plugin.InAppBilling;
-using ParkingTime.Models.Enums;
 
 namespace ParkingTime.Services
 {
@@ -28,20 +27,8 @@ namespace ParkingTime.Services
 
         public static async Task CheckSubs()
         {
-            var billing = CrossInAppBilling.Current;
-            try
-            {
-                var compras = await billing.ConnectAsync() ? await billing.GetPurchasesAsync(ItemType.Subscription) : null;
-                IsSubValid = compras != null && compras.Any(c => c.State == PurchaseState.Purchased && (c.ProductId == Constants.EliminarAnunciosSuscrId || c.ProductId == SuscripcionAnualId));
-            }
-            catch (Exception)
-            {
-                IsSubValid = false;
-            }
-            finally
-            {
-                await billing.DisconnectAsync();
-            }
+            var compras = await EnLaTienda(billing => billing.GetPurchasesAsync(ItemType.Subscription));
+            IsSubValid = compras != null && compras.Any(c => c.State == PurchaseState.Purchased && (c.ProductId == Constants.EliminarAnunciosSuscrId || c.ProductId == SuscripcionAnualId));
         }
 
         /// <summary>
@@ -53,12 +40,28 @@ namespace ParkingTime.Services
 
         public static Task PurchaseSubscriptionAnual() => Comprar(SuscripcionAnualId);
 
-        static async Task<InAppBillingProduct> Producto(string productId)
+        static async Task<InAppBillingProduct> Producto(string productId) =>
+            (await EnLaTienda(billing => billing.GetProductInfoAsync(ItemType.Subscription, productId)))?.FirstOrDefault();
+
+        /// <summary>
+        /// Only a purchase the store reports as Purchased makes the subscription valid.
+        /// </summary>
+        static async Task Comprar(string productId)
+        {
+            var compra = await EnLaTienda(billing => billing.PurchaseAsync(productId, ItemType.Subscription));
+            if (compra?.State == PurchaseState.Purchased)
+                IsSubValid = true;
+        }
+
+        /// <summary>
+        /// Connects to the store, asks it, and disconnects; null when it does not connect or fails.
+        /// </summary>
+        static async Task<T> EnLaTienda<T>(Func<IInAppBilling, Task<T>> pedir) where T : class
         {
             var billing = CrossInAppBilling.Current;
             try
             {
-                return await billing.ConnectAsync() ? (await billing.GetProductInfoAsync(ItemType.Subscription, productId))?.FirstOrDefault() : null;
+                return await billing.ConnectAsync() ? await pedir(billing) : null;
             }
             catch (Exception)
             {
@@ -68,32 +71,6 @@ namespace ParkingTime.Services
             {
                 await billing.DisconnectAsync();
             }
-        }
-
-        /// <summary>
-        /// Only a purchase the store reports as Purchased makes the subscription valid.
-        /// </summary>
-        static async Task<FacturacionRespuesta> Comprar(string productId)
-        {
-            var billing = CrossInAppBilling.Current;
-            FacturacionRespuesta respuesta;
-            try
-            {
-                var compra = await billing.ConnectAsync() ? await billing.PurchaseAsync(productId, ItemType.Subscription) : null;
-                respuesta = compra?.State == PurchaseState.Purchased ? FacturacionRespuesta.Comprado : FacturacionRespuesta.NoComprado;
-            }
-            catch (Exception)
-            {
-                respuesta = FacturacionRespuesta.Error;
-            }
-            finally
-            {
-                await billing.DisconnectAsync();
-            }
-
-            if (respuesta == FacturacionRespuesta.Comprado)
-                IsSubValid = true;
-            return respuesta;
         }
     }
 }

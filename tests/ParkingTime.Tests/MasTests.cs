@@ -140,19 +140,14 @@ namespace ParkingTime.Tests
                 data_entrada = "08:00", data_salida = "09:30", data_minutos = 90, data_total = "1:30", data_precio_hora = 2, data_precio_total = 3, data_matricula = "PRO-8" });
             await App.Database.SaveMensual(new Mensual { mensual_fecha = dia, mensual_fecha_mes = 9, mensual_fecha_año = 2006,
                 mensual_registros_total = 1, mensual_total_minutos = 90, mensual_total_h = 1, mensual_total_m = 30, mensual_precio_total = 3 });
-            var (entrada, consola) = (Console.In, Console.Out);
             try
             {
                 // Bought after the start: restoring finds it.
-                var pantalla = new StringWriter();
-                Console.SetIn(new EntradaQueActiva("tab 4", "ACTIVAR", "tap btn_restoreMas"));
-                Console.SetOut(pantalla);
-                try { ParkingTime.Droid.Program.Main(); }
-                finally { Console.SetIn(entrada); Console.SetOut(consola); }
-                Assert.Contains("| " + Texto("_msgSuscripcionText4") + " [", pantalla.ToString());
+                var salida = Plataforma.Ejecutar(new EntradaQueActiva("tab 4", "ACTIVAR", "tap btn_restoreMas"));
+                Assert.Contains("| " + Texto("_msgSuscripcionText4") + " [", salida);
 
                 // Active at the start: the check on appearing makes the user PRO.
-                var salida = Plataforma.Ejecutar("tab 4", "tap btn_restoreMas",
+                salida = Plataforma.Ejecutar("tab 4", "tap btn_restoreMas",
                     "tab 3", "tap btn_inf0Informes", "pick pick_mes 8", "pick pick_año 6", "tap btn_lanzarInfome");
 
                 Assert.True(App._settings_usuario_pro);

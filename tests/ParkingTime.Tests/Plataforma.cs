@@ -47,11 +47,13 @@ namespace ParkingTime.Tests
         /// Runs the program as the README's start command does, with these lines as its standard
         /// input (touches and answers to alerts); returns what it printed.
         /// </summary>
-        public static string Ejecutar(params string[] lineas)
+        public static string Ejecutar(params string[] lineas) => Ejecutar(new StringReader(string.Join("\n", lineas)));
+
+        public static string Ejecutar(TextReader toques)
         {
             var (entrada, salida) = (Console.In, Console.Out);
             var pantalla = new StringWriter();
-            Console.SetIn(new StringReader(string.Join("\n", lineas)));
+            Console.SetIn(toques);
             Console.SetOut(pantalla);
             try
             {

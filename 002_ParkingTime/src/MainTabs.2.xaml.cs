@@ -53,10 +53,12 @@ namespace ParkingTime
 
             try
             {
-                // The parsed time falls on today's date in the current culture. If the exit is
-                // earlier than the entry, the difference comes out negative.
+                // The parsed time falls on today's date in the current culture. An exit earlier
+                // than the entry is taken as the next day, so 22:30 to 01:15 gives 165 minutes.
                 date_1 = DateTime.Parse(h1Calcular.Text + ":" + m1Calcular.Text + ":00");
                 date_2 = DateTime.Parse(h2Calcular.Text + ":" + m2Calcular.Text + ":00");
+                if (date_2 < date_1)
+                    date_2 = date_2.AddDays(1);
 
                 // For 08:15 to 10:45 this gives "150" for the minutes and "02:30:00" for the time.
                 strtotalminutos = (date_2.Subtract(date_1).TotalMinutes).ToString();
@@ -64,7 +66,7 @@ namespace ParkingTime
             }
             catch (Exception ex)
             {
-                if (h1Calcular.Text == null || h1Calcular.Text == "0" || h1Calcular.Text == "" && m1Calcular.Text == null || m1Calcular.Text == "0" || m1Calcular.Text == "" && h2Calcular.Text == null || h2Calcular.Text == "0" || h2Calcular.Text == "" && m2Calcular.Text == null || m2Calcular.Text == "0" || m2Calcular.Text == "")
+                if ((h1Calcular.Text == null || h1Calcular.Text == "0" || h1Calcular.Text == "") && (m1Calcular.Text == null || m1Calcular.Text == "0" || m1Calcular.Text == "") && (h2Calcular.Text == null || h2Calcular.Text == "0" || h2Calcular.Text == "") && (m2Calcular.Text == null || m2Calcular.Text == "0" || m2Calcular.Text == ""))
                 {
                     strMensa = AppResources._mensaje151;
                     strTitulo = AppResources._mensaje15;
@@ -125,6 +127,7 @@ namespace ParkingTime
             {   
             DoubleAnimation(Color.White, Color.FromHex("#D3D3D3"));
             MostrarResultado();
+            CalcularImporteTotal();
             }
         }
 
@@ -174,11 +177,9 @@ namespace ParkingTime
                 if (timebreakCalcular.Text.Length == 1)
                     timebreakCalcular.Text = "0" + timebreakCalcular.Text;
 
-                // The order matters. CalcularImporteTotal reads minutosCalcular.Text, and that
-                // label is only filled by MostrarResultado inside CalculaDiferencia. If parsing
-                // fails, the charge is worked out from whatever minutes the label already held.
+                // CalculaDiferencia works out the charge only once MostrarResultado has filled
+                // minutosCalcular, so a failed parse leaves no charge from earlier minutes.
                 CalculaDiferencia();
-                CalcularImporteTotal();
             }
             catch (Exception ex)
             {
@@ -200,7 +201,7 @@ namespace ParkingTime
             // MostrarResultado is called here to push the reset "0" and "00:00" to the labels. For
             // non-subscribers it also adds to the operations count.
             MostrarResultado();
-            dsCalcular.IsChecked = false;
+            dsCalcular.IsChecked = diaSiguienteAlCalcular = false;
             h1Calcular.Focus();
             h1Calcular.BackgroundColor = Color.Transparent;
             h2Calcular.BackgroundColor = Color.Transparent;
@@ -232,7 +233,7 @@ namespace ParkingTime
             }
             else
             {
-                entry_minutos_gratis.Text = "0";
+                timebreakCalcular.Text = "0";
             }
         }
 
@@ -244,8 +245,10 @@ namespace ParkingTime
                
             // The charge is minutes divided by 60, times the hourly rate. For example, 150 minutes
             // at 2.5 per hour gives 6.25. The en-US culture makes "." the decimal separator, which
-            // is why the rate entry has commas replaced by dots.
-            precioCalculado = Convert.ToDouble(minutosCalcular.Text,provider)/60 *  Convert.ToDouble(entry_precioHoraCalcular.Text,provider);
+            // is why the rate entry has commas replaced by dots. An empty rate, or one that is not
+            // a number, counts as 0.
+            double.TryParse(entry_precioHoraCalcular.Text, NumberStyles.Float | NumberStyles.AllowThousands, provider, out double precioHora);
+            precioCalculado = Convert.ToDouble(minutosCalcular.Text,provider)/60 *  precioHora;
             // The charge is rounded to two decimals, so 3.3333 becomes 3.33.
             precioCalculado = Math.Round(precioCalculado, 2);
             TotalImporteCalcular.Text = precioCalculado.ToString();
@@ -328,8 +331,8 @@ namespace ParkingTime
             }
             #endregion
 
-            // HasNetworkAccess is only set here. The subscription handlers read whatever value
-            // this last left.
+            // HasNetworkAccess is also kept up to date by the constructor and by connectivity
+            // changes; the subscription handlers read its latest value.
             if (Xamarin.Forms.DependencyService.Get<IConnectivity>().IsNetworkAvailable() == true)
             {
                 HasNetworkAccess = true;
@@ -339,15 +342,16 @@ namespace ParkingTime
                 HasNetworkAccess = false;
             }
 
-            // Convert.ToInt32 reads the padded hour text, so "07" gives 7.
-            double n1 = Convert.ToInt32(h2Calcular.Text);
-            double n2 = Convert.ToInt32(h1Calcular.Text);
+            // Convert.ToInt32 reads the padded text, so "07" gives 7; each time is counted in
+            // minutes.
+            double n1 = Convert.ToInt32(h2Calcular.Text) * 60 + Convert.ToInt32(m2Calcular.Text);
+            double n2 = Convert.ToInt32(h1Calcular.Text) * 60 + Convert.ToInt32(m1Calcular.Text);
 
-            // Only the hours are compared, not the minutes. When the exit hour is not later than
-            // the entry hour, the entry is taken as the previous day. For example, 22:30 in and
-            // 01:15 out saves entry 22:30 yesterday and exit 01:15 today. Equal hours also take
-            // this branch.
-            if (n1 <= n2)
+            // Hours and minutes are compared. When the exit is earlier than the entry, the entry is
+            // taken as the previous day. For example, 22:30 in and 01:15 out saves entry 22:30
+            // yesterday and exit 01:15 today. A later exit is a same-day stay, and an exit equal
+            // to the entry is refused.
+            if (n1 != n2)
             {
                 // fecha 1 = fecha introducida - 1 día.
                 string _date1 = h1Calcular.Text + ":" + m1Calcular.Text + ":0";
@@ -356,7 +360,8 @@ namespace ParkingTime
                 DateTime a1 = Convert.ToDateTime(_date1);
                 // Moving the entry back one day is what lets an overnight stay be stored with
                 // entry before exit.
-                a1 = a1.AddDays(-1);
+                if (n1 < n2)
+                    a1 = a1.AddDays(-1);
 
                 string _date2 = h2Calcular.Text + ":" + m2Calcular.Text + ":0";
                 DateTime a2 = Convert.ToDateTime(_date2);
@@ -458,7 +463,7 @@ namespace ParkingTime
             if (CrossDeviceInfo.Current.Platform == Plugin.DeviceInfo.Abstractions.Platform.iOS)
             {
                 package = "YOUR_APP_STORE_ID";
-                url = "itms-apps://itunes.apple.com/WebObjects/MZStore.woa/wa/viewContentsUserReviews?id=" + package + "&amp;onlyLatestVersion=true&amp;pageNumber=0&amp;sortOrdering=1&amp;type=Purple+Software";
+                url = "itms-apps://itunes.apple.com/WebObjects/MZStore.woa/wa/viewContentsUserReviews?id=" + package + "&onlyLatestVersion=true&pageNumber=0&sortOrdering=1&type=Purple+Software";
             }
             else if (CrossDeviceInfo.Current.Platform == Plugin.DeviceInfo.Abstractions.Platform.Android)
             {

@@ -29,11 +29,11 @@ namespace ParkingTime
             m1Calcular.BackgroundColor = Color.Transparent;
             m2Calcular.BackgroundColor = Color.Transparent;
             timebreakCalcular.BackgroundColor = Color.Transparent;
-            // An empty field counts as 0. Text that is not a number, or a null Text, makes
-            // Convert.ToInt32 throw.
+            // An empty or null field counts as 0. Text that is not a whole number counts as out of
+            // range, so the checks below mark its field.
             if (h1Calcular.Text != "")
             {
-                int_h1 = Convert.ToInt32(h1Calcular.Text);
+                int_h1 = Numero(h1Calcular.Text);
             }
             else
             {
@@ -42,7 +42,7 @@ namespace ParkingTime
 
             if (h2Calcular.Text != "")
             {
-                int_h2 = Convert.ToInt32(h2Calcular.Text);
+                int_h2 = Numero(h2Calcular.Text);
             }
             else
             {
@@ -51,7 +51,7 @@ namespace ParkingTime
 
             if (m1Calcular.Text != "")
             {
-                int_m1 = Convert.ToInt32(m1Calcular.Text);
+                int_m1 = Numero(m1Calcular.Text);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace ParkingTime
 
             if (m2Calcular.Text != "")
             {
-                int_m2 = Convert.ToInt32(m2Calcular.Text);
+                int_m2 = Numero(m2Calcular.Text);
             }
             else
             {
@@ -74,7 +74,7 @@ namespace ParkingTime
             }
             else
             {
-                int_timebreak = Convert.ToInt32(timebreakCalcular.Text);
+                int_timebreak = Numero(timebreakCalcular.Text);
             }
 
             // After 8 or more operations, users without a subscription get an interstitial ad. The
@@ -151,19 +151,23 @@ namespace ParkingTime
                 await ToastAsync(AppResources._err2, 1500, Xamarin.Forms.Color.Green);
             }
 
-            // Ticks the overnight box when the exit time is earlier than the entry time. The box
-            // is only ever set here, never cleared, so a box ticked earlier or by the user still
-            // adds 24 hours on a same-day range.
+            // Ticks the overnight box when the exit time is earlier than the entry time. A box that
+            // the last calculation ticked is cleared first, so a later same-day range gets no 24
+            // hours; a box the user ticked stays and still adds them.
+            if (diaSiguienteAlCalcular)
+            {
+                dsCalcular.IsChecked = diaSiguienteAlCalcular = false;
+            }
             if (int_h1 > int_h2)
             {
-                dsCalcular.IsChecked = true;
+                dsCalcular.IsChecked = diaSiguienteAlCalcular = true;
             } else
             {
                 if (int_h1 == int_h2)
                 {
                     if (int_m1 > int_m2)
                     {
-                        dsCalcular.IsChecked = true;
+                        dsCalcular.IsChecked = diaSiguienteAlCalcular = true;
                     }
                 }
             }
@@ -199,9 +203,10 @@ namespace ParkingTime
                     strtotalhora = totalhora.ToString() + ":" + restohora.ToString();
                 }
                 // A break longer than the stay leaves a negative total. The result is then not
-                // shown, and the break field is marked instead.
+                // shown and cannot be saved, and the break field is marked instead.
                 if (totalminutos < 0)
                 {
+                    btn_guardarCalcular.IsEnabled = false;
                     await ToastAsync(AppResources._err3, 1500, Xamarin.Forms.Color.Green);
                     timebreakCalcular.BackgroundColor = Color.Red;
                 } else
@@ -210,6 +215,15 @@ namespace ParkingTime
                 }
             }
             CalcularImporteTotal();
+        }
+
+        /// <summary>
+        /// A time field's whole number: null is 0, and text that is not a whole number is
+        /// int.MaxValue, past every range that the calculation checks.
+        /// </summary>
+        static int Numero(string texto)
+        {
+            return texto == null ? 0 : int.TryParse(texto, out int numero) ? numero : int.MaxValue;
         }
 
         /// <summary>

@@ -29,6 +29,7 @@ namespace ParkingTime
         string strtotalminutos, strtotalhora;
         bool HayErrores;
         bool intersicialSolicitado;
+        bool diaSiguienteAlCalcular;  // el día siguiente lo marcó el último cálculo, no el usuario
         double precioCalculado;
         string SaleDelTab, EntraEnTab;
         public bool HasNetworkAccess { get; set; }  //comprobar si hay conexión
@@ -52,7 +53,7 @@ namespace ParkingTime
             var region = ci.Name;
             var euro = new List<string>
             {
-                 "AT", "BE", "BG", "CY", "CZ", "DE", "DK", "EE", "ES", "FI", "FR", "GR", "HR", "HU", "IE", "IT", "LT", "LU", "LV", "MT", "NL", "PL", "PT", "RO", "SE", "SI", "SK", "IS", "LI", "NO", "UK"
+                 "AT", "BE", "BG", "CY", "CZ", "DE", "DK", "EE", "ES", "FI", "FR", "GR", "HR", "HU", "IE", "IT", "LT", "LU", "LV", "MT", "NL", "PL", "PT", "RO", "SE", "SI", "SK", "IS", "LI", "NO", "GB"
             };
 
             isEuropean = euro.Any(code => region.EndsWith(code));
@@ -126,7 +127,7 @@ namespace ParkingTime
             }
             else
             {
-                entry_minutos_gratis.Text = "0";
+                timebreakCalcular.Text = "0";
             }
 
             if (App._settings_precio_hora != "0")

@@ -83,6 +83,25 @@ namespace ParkingTime
                 btn_lanzarInfome.ShowIcon = true;
             }
         }
+
+        /// <summary>
+        /// The ad events belong to the one shared ad plugin: a popup that closes lets go of them,
+        /// so it reacts to no later ad and can be freed, and SetEvents takes them again if it shows
+        /// once more.
+        /// </summary>
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            _shouldSetEvents = true;
+            CrossMTAdmob.Current.OnRewardedOpened -= Current_OnRewardedVideoStarted;
+            CrossMTAdmob.Current.OnUserEarnedReward -= Current_OnRewarded;
+            CrossMTAdmob.Current.OnRewardedClosed -= Current_OnRewardedVideoAdClosed;
+            CrossMTAdmob.Current.OnRewardedFailedToLoad -= Current_OnRewardedVideoAdFailedToLoad;
+            CrossMTAdmob.Current.OnRewardedClosed -= Current_OnRewardedVideoAdLeftApplication;
+            CrossMTAdmob.Current.OnRewardedLoaded -= Current_OnRewardedVideoAdLoaded;
+            CrossMTAdmob.Current.OnRewardedOpened -= Current_OnRewardedVideoAdOpened;
+        }
         private void pick_año_SelectedIndexChanged(object sender, EventArgs e)
         {
         }
@@ -371,8 +390,8 @@ namespace ParkingTime
         }
         void Current_OnRewarded(object sender, EventArgs e)
         {
-            // Every report popup opened so far hears this event: only the one whose tap asked for
-            // the ad (its busy indicator runs) takes the reward.
+            // Every report popup still open hears this event: only the one whose tap asked for the
+            // ad (its busy indicator runs) takes the reward.
             HaVistoElVideo = busyindicator.IsBusy;
             busyindicator.IsVisible = false;
             busyindicator.IsBusy = false;

@@ -62,6 +62,24 @@ namespace ParkingTime
             }
         }
 
+        /// <summary>
+        /// The ad events belong to the one shared ad plugin: a popup that closes lets go of them,
+        /// so it reacts to no later ad and can be freed, and SetEvents takes them again if it shows
+        /// once more.
+        /// </summary>
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            _shouldSetEvents = true;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedOpened -= Current_OnRewardedVideoStarted;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnUserEarnedReward -= Current_OnRewarded;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedClosed -= Current_OnRewardedVideoAdClosed;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedFailedToLoad -= Current_OnRewardedVideoAdFailedToLoad;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedClosed -= Current_OnRewardedVideoAdLeftApplication;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedLoaded -= Current_OnRewardedVideoAdLoaded;
+            MarcTron.Plugin.CrossMTAdmob.Current.OnRewardedOpened -= Current_OnRewardedVideoAdOpened;
+        }
+
         #region SYNCFUSION
         /// <summary>
         /// Runs the report at most once per popup instance: the counter goes to 1 before the first
@@ -332,8 +350,8 @@ namespace ParkingTime
         /// </summary>
         private void Current_OnRewarded(object sender, EventArgs e)
         {
-            // Every report popup opened so far hears this event: only the one whose tap asked for
-            // the ad (its busy indicator runs) takes the reward.
+            // Every report popup still open hears this event: only the one whose tap asked for the
+            // ad (its busy indicator runs) takes the reward.
             HaVistoElVideo = busyindicator.IsBusy;
             busyindicator.IsVisible = false;
             busyindicator.IsBusy = false;

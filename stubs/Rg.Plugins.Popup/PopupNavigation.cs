@@ -50,6 +50,7 @@ namespace Rg.Plugins.Popup.Services
             var page = stack[stack.Count - 1];
             stack.RemoveAt(stack.Count - 1);
             page.SendDisappearing();
+            page.Parent = null;
             return Task.CompletedTask;
         }
     }

@@ -41,21 +41,27 @@ namespace ParkingTime.Tests
         }
 
         [Fact]
-        public void UnaEstanciaDeNocheMarcaElDiaSiguiente()
+        public void UnaEstanciaDeNocheMarcaElDiaSiguienteYLaSiguienteDelMismoDiaLoQuita()
         {
             var salida = Plataforma.Ejecutar(Calcular("2001-02-03", "22:30", "01:15", "10", "2")
-                .Concat(new[] { "show dsCalcular", "show minutosCalcular", "show totalCalcular" }).ToArray());
+                .Concat(new[] { "show dsCalcular", "show minutosCalcular", "show totalCalcular" })
+                .Concat(Calcular("2001-02-03", "08:00", "09:00", "0", "2")).Concat(new[] { "show dsCalcular", "show minutosCalcular" })
+                // A next day that the user ticks stays.
+                .Concat(new[] { "check dsCalcular", "tap btn_calcularCalcular", "show minutosCalcular" }).ToArray());
 
-            Assert.Equal(new[] { "on", "155", "2:35" }, Lineas(salida).Reverse().Skip(1).Take(3).Reverse());
+            Assert.Equal(new[] { "on", "155", "2:35", "off", "60", "1500" }, Lineas(salida).Reverse().Skip(1).Take(6).Reverse());
         }
 
         [Theory]
         [InlineData("24:00", "10:00", "0", "h1Calcular", "Ouch")]
+        [InlineData("8-:00", "10:00", "0", "h1Calcular", "Ouch")]
         [InlineData("08:00", "10:60", "0", "m2Calcular", "error: {0} {1}")]
         [InlineData("08:00", "08:20", "30", "timebreakCalcular", "A problem has occurred")]
         public void UnCampoFueraDeRangoSeMarcaEnRojoConSuAviso(string entrada, string salidaHora, string descanso, string campo, string aviso)
         {
-            var salida = Plataforma.Ejecutar(Calcular("2001-02-04", entrada, salidaHora, descanso, "2"));
+            // The stay is first calculated without a break, then with the case's break.
+            var salida = Plataforma.Ejecutar(Calcular("2001-02-04", entrada, salidaHora, "0", "2")
+                .Concat(new[] { "type timebreakCalcular " + descanso, "tap btn_calcularCalcular" }).ToArray());
 
             Assert.Contains("Toast: " + aviso, salida);
             Assert.Equal(Color.Red, Vista<Entry>(campo).BackgroundColor);
@@ -78,9 +84,12 @@ namespace ParkingTime.Tests
         public async Task GuardarAlmacenaLaEstanciaYSumaSuMes()
         {
             var salida = Plataforma.Ejecutar(Guardar("2002-06-10", "08:15", "10:45", "10", "2.5", "GUARDA1", "cliente fijo")
-                .Concat(Guardar("2002-06-11", "09:00", "10:00", "0", "3", "GUARDA2")).ToArray());
+                .Concat(Guardar("2002-06-11", "09:00", "10:00", "0", "3", "GUARDA2"))
+                .Concat(Guardar("2007-07-01", "09:00", "10:00", "0", "", "GUARDA3")).ToArray());
 
-            Assert.Equal(2, Regex.Matches(salida, "Toast: ¿Want to know your license\\?").Count);
+            Assert.Equal(3, Regex.Matches(salida, "Toast: ¿Want to know your license\\?").Count);
+            // An empty price is 0.
+            Assert.Equal((0.0, 0.0), (await App.Database.GetItemsAsyncFilter(7, 2007)).Where(t => t.data_matricula == "GUARDA3").Select(t => (t.data_precio_hora, t.data_precio_total)).Single());
             Assert.False(Vista<Button>("btn_guardarCalcular").IsEnabled);
             var estancia = (await App.Database.GetItemsAsyncFilter(6, 2002)).Single(t => t.data_matricula == "GUARDA1");
             Assert.Equal((8, 15, 10, 45, 10, 140, 2, 20), (estancia.data_h1, estancia.data_m1, estancia.data_h2, estancia.data_m2, estancia.data_break, estancia.data_minutos, estancia.data_total_h, estancia.data_total_m));

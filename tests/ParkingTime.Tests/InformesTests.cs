@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Plugin.InAppBilling;
+using Rg.Plugins.Popup.Services;
 using Xunit;
 using static ParkingTime.Tests.CalculadoraTests;
 using static ParkingTime.Tests.Plataforma;
@@ -140,6 +142,30 @@ namespace ParkingTime.Tests
             Assert.Contains($"Open file: {ruta} (application/pdf)", salida);
             Assert.DoesNotContain("No view named", salida);
             Assert.EndsWith("\n5.83", salida.TrimEnd());
+        }
+
+        /// <summary>Opens a report's popup, then closes it as Android's back button does.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static WeakReference AbiertoYCerrado(string boton)
+        {
+            Plataforma.Ejecutar("tab 3", "tap " + boton);
+            var popup = new WeakReference(PopupNavigation.Instance.PopupStack.Single());
+            PopupNavigation.Instance.PopAsync();
+            return popup;
+        }
+
+        [Theory]
+        [InlineData("btn_inf0Informes")]
+        [InlineData("btn_inf1Informes")]
+        [InlineData("btn_inf2Informes")]
+        public void UnPopupDeInformeCerradoSueltaLosAnunciosYSeLibera(string boton)
+        {
+            var popup = AbiertoYCerrado(boton);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+
+            Assert.False(popup.IsAlive);
         }
     }
 }

@@ -107,6 +107,11 @@ namespace ParkingTime.Tests
             Assert.Equal("1234ABC", fila.data_matricula);
             await db.SumaRegistrosInforme2();
             Assert.Equal(2.08, App._totalImporteInforme2, 2);
+
+            // These stays have no Mensual row: the month's totals are 0.
+            App._PDF_registrosTotalMes = 9;
+            db.ObtenerTotalesDeUnMes(7, 2013);
+            Assert.Equal((0, 0.0), (App._PDF_registrosTotalMes, App._PDF_importeTotalMes));
         }
 
         [Fact]

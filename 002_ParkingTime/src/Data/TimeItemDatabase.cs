@@ -315,9 +315,9 @@ namespace ParkingTime.Data
         public void ObtenerTotalesDeUnMes(int mes, int año)
         {
             var Lista = Database.QueryAsync<Mensual>("SELECT * FROM [Mensual] WHERE [mensual_fecha_mes] = ? AND [mensual_fecha_año] = ?", mes, año).Result;
-            // Throws if no Mensual row exists for that month, because FirstOrDefault returns null.
-            App._PDF_registrosTotalMes = Lista.FirstOrDefault().mensual_registros_total;
-            App._PDF_importeTotalMes = Lista.FirstOrDefault().mensual_precio_total;
+            // A month with no Mensual row (stays added without one) gives totals of 0.
+            App._PDF_registrosTotalMes = Lista.FirstOrDefault()?.mensual_registros_total ?? 0;
+            App._PDF_importeTotalMes = Lista.FirstOrDefault()?.mensual_precio_total ?? 0;
         }
 
         public Task<List<Mensual>> GetMensualFilterYear(int año)

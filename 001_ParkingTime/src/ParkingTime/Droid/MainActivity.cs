@@ -131,7 +131,7 @@ namespace ParkingTime.Droid
                             this.googleUMPConsentInformation = consentInformation;
                             this.DisplayAdvertisingConsentFormIfNecessary();
                         }), new GoogleUMPFormLoadFailureListener((e) => {
-
+                            Console.WriteLine("ERROR: MainActivity.OnCreate: Consent management flow:\n failed in LoadConsentForm with error " + e.Message);
                         }));
                     }
                 }), new GoogleUMPConsentUpdateFailureListener((e) => {
@@ -281,16 +281,17 @@ namespace ParkingTime.Droid
             }
 
             /// <summary>
-            /// Runs the caller's action, then drops the shown form and restarts the consent flow.
-            /// If the status is still Required, a fresh form loads and shows again, so the form
-            /// keeps coming back until consent is no longer Required.
+            /// Drops the shown form, which cannot be shown again, runs the caller's action, then
+            /// restarts the consent flow. If the status is still Required, a fresh form loads and
+            /// shows, so the form keeps coming back, once at a time, until consent is no longer
+            /// Required.
             /// </summary>
             public void OnConsentFormDismissed(FormError f)
             {
-                this.a?.Invoke(f);
                 // This reads the static Instance, which OnCreate sets before SetGDPR, so it must
                 // not run before that assignment.
                 MainActivity.Instance.googleUMPConsentForm = null;
+                this.a?.Invoke(f);
                 MainActivity.Instance.SetGDPR();
             }
         }

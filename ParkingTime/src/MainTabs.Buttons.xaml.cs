@@ -253,8 +253,7 @@ namespace ParkingTime
                 aplicarFiltroDiario();
                 return;
             }
-            var _Tiempo = App.Database.GetItemsAsyncOrderDate();
-            listViewProDiario.ItemsSource = await _Tiempo;
+            listViewProDiario.ItemsSource = await App.Database.GetItemsAsyncOrderDate();
             pick_mesDiario.TextColor = Color.Gray;
             pick_añoDiario.TextColor = Color.Gray;
         }
@@ -279,8 +278,7 @@ namespace ParkingTime
                 return;
             }
 
-            var _Tiempo = App.Database.GetItemsResumenMensual();
-            listViewProMensual.ItemsSource = await _Tiempo;
+            listViewProMensual.ItemsSource = await App.Database.GetItemsResumenMensual();
             pick_yearMensual.TextColor = Color.Gray;
         }
 

@@ -404,8 +404,7 @@ namespace ParkingTime
             if(entry_precioHoraCalcular.Text !=null)
             {
                 // Reemplazar la , por un punto
-                var str = entry_precioHoraCalcular.Text.Replace(",", ".");
-                entry_precioHoraCalcular.Text = str;           
+                entry_precioHoraCalcular.Text = entry_precioHoraCalcular.Text.Replace(",", ".");
             }
         }
 
@@ -414,8 +413,7 @@ namespace ParkingTime
             if(timebreakCalcular.Text != null)
             {
                 // Quitar la , y el .
-                var st3 = timebreakCalcular.Text.Replace(",", null).Replace(".", null);
-                timebreakCalcular.Text = st3;
+                timebreakCalcular.Text = timebreakCalcular.Text.Replace(",", null).Replace(".", null);
             }
         }
 
@@ -563,15 +561,15 @@ namespace ParkingTime
             // Changing a picker switches the filter off. This raises Toggled, which reloads the
             // unfiltered list ordered by date.
             switch_filtroDiario.IsToggled = false;
-            pick_mesDiario.BackgroundColor = System.Drawing.Color.White;
-            pick_mesDiario.TextColor = System.Drawing.Color.Black;
+            pick_mesDiario.BackgroundColor = Color.White;
+            pick_mesDiario.TextColor = Color.Black;
         }
 
         private void pick_año_SelectedIndexChangedDiario(object sender, EventArgs e)
         {
             switch_filtroDiario.IsToggled = false;
-            pick_añoDiario.BackgroundColor = System.Drawing.Color.White;
-            pick_añoDiario.TextColor = System.Drawing.Color.Black;
+            pick_añoDiario.BackgroundColor = Color.White;
+            pick_añoDiario.TextColor = Color.Black;
         }
 
        private async void Switch_ToggledDiario(object sender, ToggledEventArgs e)
@@ -745,11 +743,11 @@ namespace ParkingTime
         private void entry_minutos_gratis_TextChanged(object sender, TextChangedEventArgs e)
         {
             // Each edit saves the free minutes and copies them to the calculator's break field.
-            string a = entry_minutos_gratis.Text.Replace(",", ".");
-            App.Database.GuardarMinutosGratis(a);
+            string minutos = entry_minutos_gratis.Text.Replace(",", ".");
+            App.Database.GuardarMinutosGratis(minutos);
 
-            entry_minutos_gratis.Text = a;
-            timebreakCalcular.Text = a;
+            entry_minutos_gratis.Text = minutos;
+            timebreakCalcular.Text = minutos;
         }
         #endregion CONFIGURACIÓN
 

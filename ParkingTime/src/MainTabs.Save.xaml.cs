@@ -38,7 +38,7 @@ namespace ParkingTime
             // Parses with the en-US culture so the hourly price uses '.' as the decimal separator
             // whatever the device language is; an empty price, or one that is not a number, is 0
             // as in CalcularImporteTotal.
-            CultureInfo myCajeroAutomatico = new CultureInfo("en-US");
+            CultureInfo culture = new CultureInfo("en-US");
             CalcularImporteTotal();
             //COMPROBAMOS QUE NO HAYA COMENTARIO TAMBIEN QUE NO ESTE NULO
             if (entry_comentarioCalcular.Text == "" || entry_comentarioCalcular.Text == null)
@@ -69,7 +69,7 @@ namespace ParkingTime
                 data_fecha_año = fechaCalcular.Date.Year,
                 data_fecha_dia = fechaCalcular.Date.Day,
                 data_detalle = entry_comentarioCalcular.Text,
-                data_precio_hora = double.TryParse(entry_precioHoraCalcular.Text, NumberStyles.Float | NumberStyles.AllowThousands, myCajeroAutomatico, out double precioHora) ? precioHora : 0,
+                data_precio_hora = double.TryParse(entry_precioHoraCalcular.Text, NumberStyles.Float | NumberStyles.AllowThousands, culture, out double precioHora) ? precioHora : 0,
                 data_precio_total = precioCalculado,
                 data_matricula = entry_matricula.Text,
                 data_tiene_comentarios = HayComentario
@@ -79,7 +79,7 @@ namespace ParkingTime
             int HayRegistrosMes = 0;
             // Refreshes App._primerRegistroDelMes for this month and year; the flag is read right
             // after this awaited call, so the count must finish before it is read.
-            await App.Database.CountMensualAsync(Convert.ToInt32(fechaCalcular.Date.Month, myCajeroAutomatico), Convert.ToInt32(fechaCalcular.Date.Year, myCajeroAutomatico));
+            await App.Database.CountMensualAsync(fechaCalcular.Date.Month, fechaCalcular.Date.Year);
             if (App._primerRegistroDelMes == true)
             {
                 HayRegistrosMes = 0;
@@ -88,7 +88,6 @@ namespace ParkingTime
             {
                 HayRegistrosMes = 1;
             }
-            double precio_total = Convert.ToDouble(precioCalculado, myCajeroAutomatico);
             if (HayRegistrosMes == 0)
             {
                 // A new monthly row starts with a record count of 1, since this entry is its first
@@ -97,10 +96,10 @@ namespace ParkingTime
                 await App.Database.SaveMensual(new Mensual
                 {
                     mensual_fecha = fechaCalcular.Date,
-                    mensual_fecha_mes = Convert.ToInt32(fechaCalcular.Date.Month),
-                    mensual_fecha_año = Convert.ToInt32(fechaCalcular.Date.Year),
+                    mensual_fecha_mes = fechaCalcular.Date.Month,
+                    mensual_fecha_año = fechaCalcular.Date.Year,
                     mensual_registros_total = HayRegistrosMes,
-                    mensual_precio_total = precio_total,
+                    mensual_precio_total = precioCalculado,
                     mensual_total_minutos = totalminutos,
                     mensual_total_h = totalminutos / 60,
                     mensual_total_m = totalminutos - ((totalminutos / 60) * 60)
@@ -110,7 +109,7 @@ namespace ParkingTime
             {
                 // When a row for this month and year already exists, this entry's price and
                 // minutes are added to it instead of a second row being created.
-                App.Database.actualizarMensual(Convert.ToInt32(fechaCalcular.Date.Month), Convert.ToInt32(fechaCalcular.Date.Year), precio_total, totalminutos);
+                App.Database.actualizarMensual(fechaCalcular.Date.Month, fechaCalcular.Date.Year, precioCalculado, totalminutos);
             }
             HayRegistrosMes = 0;
             // Disabling the save button keeps the same calculated entry from being stored twice,

@@ -361,8 +361,7 @@ namespace ParkingTime
 
         void h1_TextChangedCalcular(Object sender, TextChangedEventArgs e)
         {
-            string value2 = h1Calcular.Text.Replace(",", null).Replace(".", null);
-            h1Calcular.Text = value2;
+            h1Calcular.Text = h1Calcular.Text.Replace(",", null).Replace(".", null);
             btn_guardarCalcular.IsEnabled = false;
 
             if (h1Calcular.Text.Count() == 2)
@@ -372,8 +371,7 @@ namespace ParkingTime
         }
         void m1_TextChangedCalcular(Object sender, TextChangedEventArgs e)
         {
-            string value2 = m1Calcular.Text.Replace(",", null).Replace(".", null);
-            m1Calcular.Text = value2;
+            m1Calcular.Text = m1Calcular.Text.Replace(",", null).Replace(".", null);
             btn_guardarCalcular.IsEnabled = false;
 
             if (m1Calcular.Text.Count() == 2)
@@ -383,8 +381,7 @@ namespace ParkingTime
         }
         void h2_TextChangedCalcular(Object sender, TextChangedEventArgs e)
         {
-            string value2 = h2Calcular.Text.Replace(",", null).Replace(".", null);
-            h2Calcular.Text = value2;
+            h2Calcular.Text = h2Calcular.Text.Replace(",", null).Replace(".", null);
             btn_guardarCalcular.IsEnabled = false;
 
             if (h2Calcular.Text.Count() == 2)
@@ -394,8 +391,7 @@ namespace ParkingTime
         }
         void m2_TextChangedCalcular(Object sender, TextChangedEventArgs e)
         {
-            string value2 = m2Calcular.Text.Replace(",", null).Replace(".", null);
-            m2Calcular.Text = value2;
+            m2Calcular.Text = m2Calcular.Text.Replace(",", null).Replace(".", null);
             btn_guardarCalcular.IsEnabled = false;
 
             if (m2Calcular.Text.Count() == 2)

@@ -43,7 +43,7 @@ namespace ParkingTime.Data
         /// </summary>
         static readonly Lazy<SQLiteAsyncConnection> lazyInitializer = new Lazy<SQLiteAsyncConnection>(() =>
         {
-            return new SQLiteAsyncConnection(Constants.DatabasePath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create | SQLiteOpenFlags.SharedCache);
+            return new SQLiteAsyncConnection(Constants.DatabasePath, Constants.Flags);
             
         });
 
@@ -129,7 +129,7 @@ namespace ParkingTime.Data
         public void VerificarSiHaySettings()
         {
             // 1 Si no hay entrada en BD crea ahora
-            if (Convert.ToInt32(Database.Table<Configuracion>().CountAsync(i => i.ID == 1).Result) == 0)
+            if (Database.Table<Configuracion>().CountAsync(i => i.ID == 1).Result == 0)
             {
                 // Only ID is inserted, so every other setting keeps its column default until set;
                 // the App fields are not loaded on this path.
@@ -224,7 +224,7 @@ namespace ParkingTime.Data
         {
             // Counts every row with the flag set rather than only ID 1, so any matching row turns
             // the price on.
-            if (Convert.ToInt32(Database.Table<Configuracion>().CountAsync(i => i.settings_usar_precio == true).Result) >= 1)
+            if (Database.Table<Configuracion>().CountAsync(i => i.settings_usar_precio == true).Result >= 1)
             {
                 App._settings_usar_precio = true;
             }
@@ -384,16 +384,12 @@ namespace ParkingTime.Data
         public async Task actualizarMensualBorra(int mes, int año, int totalMinutos)
         {
             int uno = 1;
-            CultureInfo culture = new CultureInfo("en-US");
             var registrosDelMesYYear = await Database.Table<Tiempos>().Where(i => i.data_fecha_mes == mes && i.data_fecha_año == año).ToListAsync();
             var suma = registrosDelMesYYear.Sum(i => i.data_precio_total);
-            // Parsed with en-US culture so the decimal separator is read as a dot whatever the
-            // device culture.
-            double suma2 = Convert.ToDouble(suma, culture);
             await Database.QueryAsync<Mensual>("UPDATE [Mensual] SET [mensual_registros_total]= [mensual_registros_total] - " + uno.ToString() +
             ", [mensual_precio_total]= ?, [mensual_total_h] = ([mensual_total_minutos] - " + totalMinutos.ToString() + ") / 60 " +
             ", [mensual_total_m] = ([mensual_total_minutos] - " + totalMinutos.ToString() + ") - (([mensual_total_minutos] - " + totalMinutos.ToString() + ") /60) * 60," +
-            " [mensual_total_minutos] = [mensual_total_minutos] - ? WHERE [mensual_fecha_mes] = ? AND [mensual_fecha_año] = ?", suma2, totalMinutos, mes, año);
+            " [mensual_total_minutos] = [mensual_total_minutos] - ? WHERE [mensual_fecha_mes] = ? AND [mensual_fecha_año] = ?", suma, totalMinutos, mes, año);
         }
 
 
@@ -435,7 +431,7 @@ namespace ParkingTime.Data
         {
             // Blocks on .Result; calling this from the UI thread can deadlock if the continuation
             // needs that thread.
-            if (Convert.ToInt32(Database.Table<Tiempos>().CountAsync().Result) == 0)
+            if (Database.Table<Tiempos>().CountAsync().Result == 0)
             {
                 App._HayMarcajes = false;
             }

@@ -13,9 +13,6 @@ namespace ParkingTime {
         /// </summary>
         private sealed class MonthlySummaryTemplate
         {
-            internal object[] parentValues;
-            internal MainTabs root;
-
             internal object LoadDataTemplate()
             {
                 var viewCell = new ViewCell();
@@ -26,103 +23,103 @@ namespace ParkingTime {
                 var container = new StackLayout();
                 container.Orientation = StackOrientation.Vertical;
 
-                var header = new StackLayout();
-                header.Margin = new Thickness(5, 0, 5, 0);
-                header.Orientation = StackOrientation.Horizontal;
-                header.VerticalOptions = LayoutOptions.CenterAndExpand;
-                header.BackgroundColor = Color.LightGray;
+                var headerLayout = new StackLayout();
+                headerLayout.Margin = new Thickness(5, 0, 5, 0);
+                headerLayout.Orientation = StackOrientation.Horizontal;
+                headerLayout.VerticalOptions = LayoutOptions.CenterAndExpand;
+                headerLayout.BackgroundColor = Color.LightGray;
 
-                var label = new Label();
+                var fechaLabel = new Label();
                 // The date is formatted as full month name and year using the current culture, so
                 // the header text follows the device language.
-                label.SetBinding(Label.TextProperty, new Binding("mensual_fecha", stringFormat: "{0:MMMM, yyyy}"));
-                label.VerticalTextAlignment = TextAlignment.Start;
-                label.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                label.HorizontalOptions = LayoutOptions.Start;
-                label.FontAttributes = FontAttributes.Bold;
-                header.Children.Add(label);
+                fechaLabel.SetBinding(Label.TextProperty, new Binding("mensual_fecha", stringFormat: "{0:MMMM, yyyy}"));
+                fechaLabel.VerticalTextAlignment = TextAlignment.Start;
+                fechaLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                fechaLabel.HorizontalOptions = LayoutOptions.Start;
+                fechaLabel.FontAttributes = FontAttributes.Bold;
+                headerLayout.Children.Add(fechaLabel);
 
-                var label2 = new Label();
-                label2.Text = AppResources._registros;
+                var lbl_registros = new Label();
+                lbl_registros.Text = AppResources._registros;
                 // EndAndExpand takes the spare width of the header, pushing this caption and the
                 // count to the right edge.
-                label2.HorizontalOptions = LayoutOptions.EndAndExpand;
-                header.Children.Add(label2);
+                lbl_registros.HorizontalOptions = LayoutOptions.EndAndExpand;
+                headerLayout.Children.Add(lbl_registros);
 
-                var label3 = new Label();
-                label3.SetBinding(Label.TextProperty, new Binding("mensual_registros_total"));
-                label3.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                label3.FontAttributes = FontAttributes.Bold;
-                label3.HorizontalOptions = LayoutOptions.End;
-                header.Children.Add(label3);
+                var registrosLabel = new Label();
+                registrosLabel.SetBinding(Label.TextProperty, new Binding("mensual_registros_total"));
+                registrosLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                registrosLabel.FontAttributes = FontAttributes.Bold;
+                registrosLabel.HorizontalOptions = LayoutOptions.End;
+                headerLayout.Children.Add(registrosLabel);
 
-                container.Children.Add(header);
+                container.Children.Add(headerLayout);
 
-                var stackLayout = new StackLayout();
-                stackLayout.Margin = new Thickness(10, 0, 10, 0);
-                stackLayout.Orientation = StackOrientation.Horizontal;
-                stackLayout.HorizontalOptions = LayoutOptions.FillAndExpand;
-                stackLayout.VerticalOptions = LayoutOptions.StartAndExpand;
+                var detailLayout = new StackLayout();
+                detailLayout.Margin = new Thickness(10, 0, 10, 0);
+                detailLayout.Orientation = StackOrientation.Horizontal;
+                detailLayout.HorizontalOptions = LayoutOptions.FillAndExpand;
+                detailLayout.VerticalOptions = LayoutOptions.StartAndExpand;
 
-                var label4 = new Label();
+                var lbl_moneda = new Label();
                 // The currency text is read once when the cell is built and is not bound, so a
                 // change to the setting shows only in cells created after it.
-                label4.Text = App._settings_moneda;
-                label4.VerticalTextAlignment = TextAlignment.Start;
-                stackLayout.Children.Add(label4);
+                lbl_moneda.Text = App._settings_moneda;
+                lbl_moneda.VerticalTextAlignment = TextAlignment.Start;
+                detailLayout.Children.Add(lbl_moneda);
 
-                var label5 = new Label();
-                label5.SetBinding(Label.TextProperty, new Binding("mensual_precio_total"));
-                label5.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                label5.FontAttributes = FontAttributes.Bold;
-                label5.HorizontalOptions = LayoutOptions.StartAndExpand;
-                stackLayout.Children.Add(label5);
+                var importeLabel = new Label();
+                importeLabel.SetBinding(Label.TextProperty, new Binding("mensual_precio_total"));
+                importeLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                importeLabel.FontAttributes = FontAttributes.Bold;
+                importeLabel.HorizontalOptions = LayoutOptions.StartAndExpand;
+                detailLayout.Children.Add(importeLabel);
 
-                var label6 = new Label();
-                label6.Text = AppResources._totalHoras;
-                label6.VerticalTextAlignment = TextAlignment.Start;
-                label6.HorizontalOptions = LayoutOptions.End;
-                stackLayout.Children.Add(label6);
+                var lbl_totalHoras = new Label();
+                lbl_totalHoras.Text = AppResources._totalHoras;
+                lbl_totalHoras.VerticalTextAlignment = TextAlignment.Start;
+                lbl_totalHoras.HorizontalOptions = LayoutOptions.End;
+                detailLayout.Children.Add(lbl_totalHoras);
 
                 // Hours and minutes are bound separately and joined by the ":" label below, so
                 // each value must already be its own number; the row does no arithmetic itself.
-                var label7 = new Label();
-                label7.SetBinding(Label.TextProperty, new Binding("mensual_total_h"));
-                label7.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                label7.FontAttributes = FontAttributes.Bold;
-                label7.HorizontalOptions = LayoutOptions.End;
-                stackLayout.Children.Add(label7);
+                var horasLabel = new Label();
+                horasLabel.SetBinding(Label.TextProperty, new Binding("mensual_total_h"));
+                horasLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                horasLabel.FontAttributes = FontAttributes.Bold;
+                horasLabel.HorizontalOptions = LayoutOptions.End;
+                detailLayout.Children.Add(horasLabel);
 
-                var label8 = new Label();
-                label8.Text = ":";
-                label8.VerticalTextAlignment = TextAlignment.Start;
-                label8.HorizontalOptions = LayoutOptions.End;
-                stackLayout.Children.Add(label8);
+                var separadorLabel = new Label();
+                separadorLabel.Text = ":";
+                separadorLabel.VerticalTextAlignment = TextAlignment.Start;
+                separadorLabel.HorizontalOptions = LayoutOptions.End;
+                detailLayout.Children.Add(separadorLabel);
 
-                var label9 = new Label();
-                label9.SetBinding(Label.TextProperty, new Binding("mensual_total_m"));
-                label9.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                label9.FontAttributes = FontAttributes.Bold;
-                label9.HorizontalOptions = LayoutOptions.End;
-                stackLayout.Children.Add(label9);
+                var minutosLabel = new Label();
+                minutosLabel.SetBinding(Label.TextProperty, new Binding("mensual_total_m"));
+                minutosLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                minutosLabel.FontAttributes = FontAttributes.Bold;
+                minutosLabel.HorizontalOptions = LayoutOptions.End;
+                detailLayout.Children.Add(minutosLabel);
 
                 // This label and the next stay hidden, but the total minutes are still bound, so
                 // the value stays available without taking space in the row.
-                var label10 = new Label();
-                label10.Text = AppResources._minutos;
-                label10.IsVisible = false;
-                label10.VerticalTextAlignment = TextAlignment.Start;
-                stackLayout.Children.Add(label10);
+                var lbl_minutos = new Label();
+                lbl_minutos.Text = AppResources._minutos;
+                lbl_minutos.IsVisible = false;
+                lbl_minutos.VerticalTextAlignment = TextAlignment.Start;
+                detailLayout.Children.Add(lbl_minutos);
 
-                var label11 = new Label();
-                label11.SetBinding(Label.TextProperty, new Binding("mensual_total_minutos"));
-                label11.IsVisible = false;
-                label11.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
-                label11.FontAttributes = FontAttributes.Bold;
-                label11.HorizontalOptions = LayoutOptions.Start;
-                stackLayout.Children.Add(label11);
+                var totalMinutosLabel = new Label();
+                totalMinutosLabel.SetBinding(Label.TextProperty, new Binding("mensual_total_minutos"));
+                totalMinutosLabel.IsVisible = false;
+                totalMinutosLabel.FontSize = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
+                totalMinutosLabel.FontAttributes = FontAttributes.Bold;
+                totalMinutosLabel.HorizontalOptions = LayoutOptions.Start;
+                detailLayout.Children.Add(totalMinutosLabel);
 
-                container.Children.Add(stackLayout);
+                container.Children.Add(detailLayout);
 
                 viewCell.View = container;
                 return viewCell;

@@ -46,7 +46,7 @@ namespace ParkingTime
         {
             InitializeComponent();
             listViewProDiario.ItemTemplate = new DataTemplate(LoadDataTemplate);
-            listViewProMensual.ItemTemplate = new DataTemplate(new MonthlySummaryTemplate { root = this }.LoadDataTemplate);
+            listViewProMensual.ItemTemplate = new DataTemplate(new MonthlySummaryTemplate().LoadDataTemplate);
 
             //Comprobar si el usuario está o no en europa para mostrar o no el botón de GDPR
             CultureInfo ci = CultureInfo.CurrentCulture;

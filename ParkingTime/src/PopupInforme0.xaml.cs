@@ -112,9 +112,9 @@ namespace ParkingTime
 
         private void posicionarlosPicker()
         {
-            DateTime d1 = System.DateTime.Today;
-            añoActual = d1.Year;
-            mesActual = d1.Month;
+            DateTime fechaSistema = DateTime.Today;
+            añoActual = fechaSistema.Year;
+            mesActual = fechaSistema.Month;
             pick_mes.SelectedIndex = mesActual - 1;
             // Year item i is year 2000 + i, so index = year - 2000; the picker lists 2000 to 2029
             // and a year outside that range gives an index with no item. Month item i is month i +
@@ -178,15 +178,15 @@ namespace ParkingTime
                 graphicsPage.DrawString("ParkingTime", headingFont, new PdfSolidBrush(white), new PointF(10, 10));
 
 
-                DateTime d3 = System.DateTime.Today;
+                DateTime fechaSistema = DateTime.Today;
 
                 //Draw the text
-                graphicsPage.DrawString(ParkingTime.Resources.AppResources._informeLanzadoEl + d3.ToString("D"), subHeadingFont10, new PdfSolidBrush(white), new PointF(200, 5));
+                graphicsPage.DrawString(ParkingTime.Resources.AppResources._informeLanzadoEl + fechaSistema.ToString("D"), subHeadingFont10, new PdfSolidBrush(white), new PointF(200, 5));
 
 
-                string m = ParkingTime.Resources.AppResources._btnRegistroMensual0 + pick_mes.SelectedItem.ToString() + " " + pick_año.SelectedItem.ToString();
+                string textoCabecera = ParkingTime.Resources.AppResources._btnRegistroMensual0 + pick_mes.SelectedItem.ToString() + " " + pick_año.SelectedItem.ToString();
 
-                graphicsPage.DrawString(m, subHeadingFont, new PdfSolidBrush(white), new PointF(200, 35));
+                graphicsPage.DrawString(textoCabecera, subHeadingFont, new PdfSolidBrush(white), new PointF(200, 35));
 
                 #region Detalle de cada día
 
@@ -215,9 +215,9 @@ namespace ParkingTime
                 // App._PDF_registrosTotalMes on the next line.
                 App.Database.ObtenerTotalesDeUnMes(pick_mes.SelectedIndex + 1, pick_año.SelectedIndex + 2000);
 
-                String t1 = ParkingTime.Resources.AppResources._totalRegistros + App._PDF_registrosTotalMes.ToString();
+                String TotalRegistros = ParkingTime.Resources.AppResources._totalRegistros + App._PDF_registrosTotalMes.ToString();
 
-                graphicsPage.DrawString(t1, subHeadingFont10, new PdfSolidBrush(white), new PointF(445, 15));
+                graphicsPage.DrawString(TotalRegistros, subHeadingFont10, new PdfSolidBrush(white), new PointF(445, 15));
 
                 // The column titles are drawn by hand at x = 10, 110, ... 510, 100 points apart,
                 // because the table's own header is hidden; this bar at y 90 to 110 sits right
@@ -282,14 +282,14 @@ namespace ParkingTime
         {
             float stringMargin = 35;
 
-            PdfTextElement element1 = new PdfTextElement("3");
-            element1.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 16);
-            element1.Brush = new PdfSolidBrush(violet);
+            PdfTextElement bullet = new PdfTextElement("3");
+            bullet.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 16);
+            bullet.Brush = new PdfSolidBrush(violet);
 
-            element1.StringFormat = new PdfStringFormat();
-            element1.StringFormat.WordWrap = PdfWordWrapType.Word;
-            element1.StringFormat.LineLimit = true;
-            element1.Draw(this.page, new RectangleF(stringMargin, yPosition, 320, 100));
+            bullet.StringFormat = new PdfStringFormat();
+            bullet.StringFormat.WordWrap = PdfWordWrapType.Word;
+            bullet.StringFormat.LineLimit = true;
+            bullet.Draw(this.page, new RectangleF(stringMargin, yPosition, 320, 100));
 
             PdfTextElement element = new PdfTextElement(text);
             element.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 17);
@@ -308,16 +308,16 @@ namespace ParkingTime
         private PdfLayoutResult HeaderPoints(string text, float yPosition)
         {
             float stringMargin = 220;
-            PdfTextElement element1 = new PdfTextElement("l");
+            PdfTextElement bullet = new PdfTextElement("l");
 
-            element1.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 10);
-            element1.Brush = new PdfSolidBrush(violet);
+            bullet.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 10);
+            bullet.Brush = new PdfSolidBrush(violet);
 
 
-            element1.StringFormat = new PdfStringFormat();
-            element1.StringFormat.WordWrap = PdfWordWrapType.Word;
-            element1.StringFormat.LineLimit = true;
-            element1.Draw(this.page, new RectangleF(stringMargin, yPosition, 300, 100));
+            bullet.StringFormat = new PdfStringFormat();
+            bullet.StringFormat.WordWrap = PdfWordWrapType.Word;
+            bullet.StringFormat.LineLimit = true;
+            bullet.Draw(this.page, new RectangleF(stringMargin, yPosition, 300, 100));
 
 
             PdfTextElement element = new PdfTextElement(text);

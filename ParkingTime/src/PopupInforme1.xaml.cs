@@ -117,7 +117,7 @@ namespace ParkingTime
                 informesLanzados++;
                 doc = new PdfDocument();
                 PdfFont titleFont = new PdfStandardFont(PdfFontFamily.Helvetica, 35);
-                PdfFont crawline = new PdfStandardFont(PdfFontFamily.Helvetica, 16);
+                PdfFont subHeadingFont = new PdfStandardFont(PdfFontFamily.Helvetica, 16);
                 PdfFont subHeadingFont10 = new PdfStandardFont(PdfFontFamily.Helvetica, 10);
 
                 PdfBrush orangeBrush = new PdfSolidBrush(new PdfColor(247, 148, 29));
@@ -153,7 +153,7 @@ namespace ParkingTime
 
 
                 string textoCabecera = AppResources._btnRegistroMensual1 +  pick_mes.SelectedItem +" "+ pick_año.SelectedItem;
-                graphics.DrawString(textoCabecera, crawline, new PdfSolidBrush(white), new Syncfusion.Drawing.PointF(200, 35));
+                graphics.DrawString(textoCabecera, subHeadingFont, new PdfSolidBrush(white), new Syncfusion.Drawing.PointF(200, 35));
 
                 App._PDF_registrosTotalMes = 0;
                 App._PDF_importeTotalMes = 0;
@@ -195,32 +195,32 @@ namespace ParkingTime
                 graphics.DrawString(AppResources._TotalImporte, subHeadingFont10, new PdfSolidBrush(white), new Syncfusion.Drawing.PointF(450, 95));
                 graphics.DrawString(AppResources._comentario, subHeadingFont10, new PdfSolidBrush(white), new Syncfusion.Drawing.PointF(525, 95));
 
-                PdfLightTable pdfGrid = new PdfLightTable();
+                PdfLightTable pdfLightTable = new PdfLightTable();
                 // The popup content is hidden before the table is drawn and saved, and is never
                 // shown again in this method.
                 stack_popup.IsVisible = false;
-                pdfGrid.Style.ShowHeader = false;
+                pdfLightTable.Style.ShowHeader = false;
                 // Each record becomes one row; the column titles are drawn by hand at y = 95, so
                 // the built-in header is turned off and the x positions above must be kept in line
                 // with the order of the record's properties.
-                pdfGrid.DataSource = registros;
-                pdfGrid.Style.CellPadding = 2;
+                pdfLightTable.DataSource = registros;
+                pdfLightTable.Style.CellPadding = 2;
                 PdfCellStyle headerStyle = new PdfCellStyle();
                 headerStyle.Font = new PdfStandardFont(PdfFontFamily.Courier, 10, PdfFontStyle.Bold);
                 headerStyle.StringFormat = new PdfStringFormat(PdfTextAlignment.Center);
-                pdfGrid.Style.HeaderStyle = headerStyle;
+                pdfLightTable.Style.HeaderStyle = headerStyle;
 
                 PdfCellStyle cellStyle = new PdfCellStyle();
                 cellStyle.Font = new PdfStandardFont(PdfFontFamily.Courier, 10,PdfFontStyle.Regular);
                 cellStyle.StringFormat = new PdfStringFormat(PdfTextAlignment.Center);
-                pdfGrid.Style.DefaultStyle = cellStyle;
+                pdfLightTable.Style.DefaultStyle = cellStyle;
                 // The table starts at y = 110, just under the 20-point blue title bar drawn at y =
                 // 90.
-                pdfGrid.Draw(page, new Syncfusion.Drawing.PointF(0, 110));
+                pdfLightTable.Draw(page, new Syncfusion.Drawing.PointF(0, 110));
 
-                PdfTextElement bodyContent = new PdfTextElement("The Experts");
+                PdfTextElement underlinedText = new PdfTextElement("The Experts");
 
-                var image = typeof(MainTabs).GetTypeInfo().Assembly.GetManifestResourceStream("SampleBrowser.PDF.Samples.Assets.Xamarin_bannerEdit.jpg");
+                var imageStream = typeof(MainTabs).GetTypeInfo().Assembly.GetManifestResourceStream("SampleBrowser.PDF.Samples.Assets.Xamarin_bannerEdit.jpg");
 
                 // The whole PDF is written to memory and handed to the platform ISave service with
                 // a fixed file name, so each report replaces the name of the previous one.
@@ -253,8 +253,7 @@ namespace ParkingTime
             contentText.StringFormat = new PdfStringFormat();
             contentText.StringFormat.WordWrap = PdfWordWrapType.Word;
             contentText.StringFormat.LineLimit = true;
-            PdfLayoutResult result = contentText.Draw(page, new Syncfusion.Drawing.RectangleF(xPosition + 25, yPosition, 450, 130));
-            return result;
+            return contentText.Draw(page, new Syncfusion.Drawing.RectangleF(xPosition + 25, yPosition, 450, 130));
         }
         /// <summary>
         /// Create Header points
@@ -277,8 +276,7 @@ namespace ParkingTime
             contentText.StringFormat = new PdfStringFormat();
             contentText.StringFormat.WordWrap = PdfWordWrapType.Word;
             contentText.StringFormat.LineLimit = true;
-            PdfLayoutResult result = contentText.Draw(page, new Syncfusion.Drawing.RectangleF(xPosition + 20, yPosition, 320, 100));
-            return result;
+            return contentText.Draw(page, new Syncfusion.Drawing.RectangleF(xPosition + 20, yPosition, 320, 100));
         }
 
 //-------------- ADMOB -------------

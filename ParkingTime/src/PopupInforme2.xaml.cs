@@ -98,7 +98,7 @@ namespace ParkingTime
 
                 PdfFont subHeadingFont10 = new PdfStandardFont(PdfFontFamily.TimesRoman, 10);
                 PdfSolidBrush orange = new PdfSolidBrush(new PdfColor(247, 148, 29));
-                PdfSolidBrush black = new PdfSolidBrush(new PdfColor(170, 171, 171));
+                PdfSolidBrush grey = new PdfSolidBrush(new PdfColor(170, 171, 171));
                 PdfSolidBrush yellow = new PdfSolidBrush(new PdfColor(239, 200, 74));
                 PdfSolidBrush blackbrush = new PdfSolidBrush(new PdfColor(0, 0, 0));
                 PdfBrush whitebrush = new PdfSolidBrush(new PdfColor(255, 255, 255));
@@ -117,22 +117,22 @@ namespace ParkingTime
                 doc.PageSettings.Margins.All = 0;
                 page = doc.Pages.Add();
                 //Drawing a background rectangle on the PDF page.
-                PdfGraphics graphics2 = page.Graphics;
+                PdfGraphics graphics = page.Graphics;
 
-                graphics2.DrawRectangle(new PdfSolidBrush(blue), new Syncfusion.Drawing.RectangleF(0, 0, page.Graphics.ClientSize.Width, 70));
+                graphics.DrawRectangle(new PdfSolidBrush(blue), new Syncfusion.Drawing.RectangleF(0, 0, page.Graphics.ClientSize.Width, 70));
 
                 // A white area that starts at y 400 and stops 50 points above the bottom of the
                 // page, which leaves room for the 40-point footer band.
-                graphics2.DrawRectangle(new PdfSolidBrush(white), new Syncfusion.Drawing.RectangleF(0, 400, page.Graphics.ClientSize.Width, page.Graphics.ClientSize.Height - 450));
+                graphics.DrawRectangle(new PdfSolidBrush(white), new Syncfusion.Drawing.RectangleF(0, 400, page.Graphics.ClientSize.Width, page.Graphics.ClientSize.Height - 450));
 
-                graphics2.DrawString("ParkingTime", fontLetra35, whitebrush, new Syncfusion.Drawing.PointF(10, 10));
+                graphics.DrawString("ParkingTime", fontLetra35, whitebrush, new Syncfusion.Drawing.PointF(10, 10));
 
                 DateTime hoy = DateTime.Today;
-                graphics2.DrawString(AppResources._informeLanzadoEl + hoy.ToString("D"), subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(200, 5));
+                graphics.DrawString(AppResources._informeLanzadoEl + hoy.ToString("D"), subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(200, 5));
 
 
-                string fechaCalcular = AppResources._btnRegistroMensual2 + " " + picker_fechaCalcular.Date.ToShortDateString();
-                graphics2.DrawString(fechaCalcular, subHeadingFont16, whitebrush, new Syncfusion.Drawing.PointF(200, 40));
+                string textoCabecera = AppResources._btnRegistroMensual2 + " " + picker_fechaCalcular.Date.ToShortDateString();
+                graphics.DrawString(textoCabecera, subHeadingFont16, whitebrush, new Syncfusion.Drawing.PointF(200, 40));
 
                 #region  RESPUESTA
 
@@ -142,9 +142,9 @@ namespace ParkingTime
 
                 // Only the date part of the picker value is passed, so every record of the
                 // selected calendar day is requested regardless of the time component.
-                List<RegistrosInforme2> customerDetails = await App.Database.ObtenDatosParaInforme2(picker_fechaCalcular.Date.Date);
+                List<RegistrosInforme2> registros = await App.Database.ObtenDatosParaInforme2(picker_fechaCalcular.Date.Date);
 
-                int totalRegistos = customerDetails.Count();
+                int totalRegistos = registros.Count();
                 // With no records, the user is warned and the counter goes back to 0 so another
                 // day can be chosen. The document already created here is neither saved nor
                 // closed.
@@ -159,55 +159,55 @@ namespace ParkingTime
                 // This fills App._totalImporteInforme2 and App._MediaImporteInforme2, which were
                 // zeroed above, so both must be read after this await and not before.
                 await App.Database.SumaRegistrosInforme2();
-                string TotalPoints = AppResources._totalRegistros + customerDetails.Count().ToString();
-                graphics2.DrawString(TotalPoints, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 15));
+                string TotalRegistros = AppResources._totalRegistros + registros.Count().ToString();
+                graphics.DrawString(TotalRegistros, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 15));
 
-                string TotalUnits = AppResources._TotalImporte + Math.Round(App._totalImporteInforme2, 2).ToString();
-                graphics2.DrawString(TotalUnits, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 25));
+                string TotalImporte = AppResources._TotalImporte + Math.Round(App._totalImporteInforme2, 2).ToString();
+                graphics.DrawString(TotalImporte, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 25));
 
                 // The total and the average are rounded to two decimals for display only, e.g.
                 // 12.3456 is printed as 12.35.
-                string TotalAmmount = AppResources._mediaPorVehiculo + Math.Round(App._MediaImporteInforme2, 2).ToString();
-                graphics2.DrawString(TotalAmmount, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 35));
+                string MediaImporte = AppResources._mediaPorVehiculo + Math.Round(App._MediaImporteInforme2, 2).ToString();
+                graphics.DrawString(MediaImporte, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(435, 35));
 
-                graphics2.DrawRectangle(new PdfSolidBrush(blue), new Syncfusion.Drawing.RectangleF(0, 90, page.Graphics.ClientSize.Width, 20));
+                graphics.DrawRectangle(new PdfSolidBrush(blue), new Syncfusion.Drawing.RectangleF(0, 90, page.Graphics.ClientSize.Width, 20));
 
 
-                graphics2.DrawString(AppResources._entrada, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(20, 95));
-                graphics2.DrawString(AppResources._salida, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(110, 95));
-                graphics2.DrawString(AppResources._minutosGratis, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(190, 95));
-                graphics2.DrawString(AppResources._totalHoras, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(280, 95));
-                graphics2.DrawString(AppResources._PrecioHora, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(365, 95));
-                graphics2.DrawString(AppResources._importe, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(455, 95));
-                graphics2.DrawString(AppResources._matricula, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(530, 95));
+                graphics.DrawString(AppResources._entrada, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(20, 95));
+                graphics.DrawString(AppResources._salida, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(110, 95));
+                graphics.DrawString(AppResources._minutosGratis, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(190, 95));
+                graphics.DrawString(AppResources._totalHoras, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(280, 95));
+                graphics.DrawString(AppResources._PrecioHora, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(365, 95));
+                graphics.DrawString(AppResources._importe, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(455, 95));
+                graphics.DrawString(AppResources._matricula, subHeadingFont10, whitebrush, new Syncfusion.Drawing.PointF(530, 95));
 
-                PdfLightTable pdfLightTable1 = new PdfLightTable();
+                PdfLightTable pdfLightTable = new PdfLightTable();
                 // The popup content is hidden once the table is about to be drawn, so the date
                 // picker and button cannot be used again after the report starts.
                 stack_popup.IsVisible = false;
-                pdfLightTable1.Style.ShowHeader = false;
+                pdfLightTable.Style.ShowHeader = false;
                 // Each public property of RegistrosInforme2 becomes a column. The header row is
                 // turned off because the column titles are drawn by hand at y 95, so their x
                 // positions must match the property order of that class.
-                pdfLightTable1.DataSource = customerDetails;
+                pdfLightTable.DataSource = registros;
 
-                PdfCellStyle cellStyle1 = new PdfCellStyle();
-                cellStyle1.Font = new PdfStandardFont(PdfFontFamily.Helvetica, 10, PdfFontStyle.Bold);
-                cellStyle1.StringFormat = new PdfStringFormat(PdfTextAlignment.Center);
-                pdfLightTable1.Style.CellPadding = 2;
-                pdfLightTable1.Style.HeaderStyle = cellStyle1;
+                PdfCellStyle headerStyle = new PdfCellStyle();
+                headerStyle.Font = new PdfStandardFont(PdfFontFamily.Helvetica, 10, PdfFontStyle.Bold);
+                headerStyle.StringFormat = new PdfStringFormat(PdfTextAlignment.Center);
+                pdfLightTable.Style.CellPadding = 2;
+                pdfLightTable.Style.HeaderStyle = headerStyle;
 
-                PdfCellStyle cellStyle2 = new PdfCellStyle();
-                cellStyle2.Font = new PdfStandardFont(PdfFontFamily.Helvetica, 10, PdfFontStyle.Regular);
-                cellStyle2.StringFormat = new PdfStringFormat(PdfTextAlignment.Center);
+                PdfCellStyle cellStyle = new PdfCellStyle();
+                cellStyle.Font = new PdfStandardFont(PdfFontFamily.Helvetica, 10, PdfFontStyle.Regular);
+                cellStyle.StringFormat = new PdfStringFormat(PdfTextAlignment.Center);
 
-                pdfLightTable1.Style.DefaultStyle = cellStyle2;
+                pdfLightTable.Style.DefaultStyle = cellStyle;
                 //Draw the table.
-                pdfLightTable1.Draw(page, new Syncfusion.Drawing.PointF(0, 110));
+                pdfLightTable.Draw(page, new Syncfusion.Drawing.PointF(0, 110));
 
-                PdfTextElement text1 = new PdfTextElement("The Experts");
+                PdfTextElement underlinedText = new PdfTextElement("The Experts");
 
-                Stream blurimagetream = typeof(MainTabs).GetTypeInfo().Assembly.GetManifestResourceStream("ParkingTime.PDF.Samples.Assets.Xamarin_bannerEdit.jpg");
+                Stream imageStream = typeof(MainTabs).GetTypeInfo().Assembly.GetManifestResourceStream("ParkingTime.PDF.Samples.Assets.Xamarin_bannerEdit.jpg");
 
                 #endregion
 
@@ -234,13 +234,13 @@ namespace ParkingTime
         {
             float x = 35;
 
-            PdfTextElement carpet = new PdfTextElement("3");
-            carpet.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 16);
-            carpet.Brush = new PdfSolidBrush(new PdfColor(violet.R, violet.G, violet.B));
-            carpet.StringFormat = new PdfStringFormat();
-            carpet.StringFormat.WordWrap = PdfWordWrapType.Word;
-            carpet.StringFormat.LineLimit = true;
-            carpet.Draw(page, new Syncfusion.Drawing.RectangleF(x, yPosition, 320, 100));
+            PdfTextElement bullet = new PdfTextElement("3");
+            bullet.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 16);
+            bullet.Brush = new PdfSolidBrush(new PdfColor(violet.R, violet.G, violet.B));
+            bullet.StringFormat = new PdfStringFormat();
+            bullet.StringFormat.WordWrap = PdfWordWrapType.Word;
+            bullet.StringFormat.LineLimit = true;
+            bullet.Draw(page, new Syncfusion.Drawing.RectangleF(x, yPosition, 320, 100));
 
             PdfTextElement element = new PdfTextElement(text);
             element.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 17);
@@ -259,13 +259,13 @@ namespace ParkingTime
         {
             float x = 220;
 
-            PdfTextElement carpet = new PdfTextElement("l");
-            carpet.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 10);
-            carpet.Brush = new PdfSolidBrush(new PdfColor(violet.R, violet.G, violet.B));
-            carpet.StringFormat = new PdfStringFormat();
-            carpet.StringFormat.WordWrap = PdfWordWrapType.Word;
-            carpet.StringFormat.LineLimit = true;
-            carpet.Draw(page, new Syncfusion.Drawing.RectangleF(x, yPosition, 300, 100));
+            PdfTextElement bullet = new PdfTextElement("l");
+            bullet.Font = new PdfStandardFont(PdfFontFamily.ZapfDingbats, 10);
+            bullet.Brush = new PdfSolidBrush(new PdfColor(violet.R, violet.G, violet.B));
+            bullet.StringFormat = new PdfStringFormat();
+            bullet.StringFormat.WordWrap = PdfWordWrapType.Word;
+            bullet.StringFormat.LineLimit = true;
+            bullet.Draw(page, new Syncfusion.Drawing.RectangleF(x, yPosition, 300, 100));
 
             PdfTextElement element = new PdfTextElement(text);
             element.Font = new PdfStandardFont(PdfFontFamily.TimesRoman, 11);

@@ -29,8 +29,8 @@ namespace ParkingTime
             {
                 switch_comentrario.IsToggled = true;
             }
-            Tiempos codeItem = (Tiempos)BindingContext;
-            await App.Database.SaveItemAsync(codeItem);
+            Tiempos item = (Tiempos)BindingContext;
+            await App.Database.SaveItemAsync(item);
             // Closes the modal page only after the save completes.
             await Navigation.PopModalAsync();
         }
@@ -42,12 +42,12 @@ namespace ParkingTime
             
             if (answer)
             {
-                var codeItem = (Tiempos)BindingContext;
-                await App.Database.DeleteItemAsync(codeItem);
+                var item = (Tiempos)BindingContext;
+                await App.Database.DeleteItemAsync(item);
                 // Runs after the row is removed, using the deleted record's month, year and
                 // minutes, so the monthly total drops by exactly this record's time. It is
                 // awaited, so the clean-up below sees the new totals.
-                await App.Database.actualizarMensualBorra(codeItem.data_fecha_mes, codeItem.data_fecha_año, codeItem.data_minutos);
+                await App.Database.actualizarMensualBorra(item.data_fecha_mes, item.data_fecha_año, item.data_minutos);
                 // Must follow the monthly update so a month whose total just reached zero is
                 // removed.
                 App.Database.MensualEliminarMesesVacios();

@@ -15,7 +15,7 @@ using static ParkingTime.Tests.Plataforma;
 namespace ParkingTime.Tests
 {
     /// <summary>
-    /// Issue 8: the Más tab (settings, delete all data, links, PRO subscription, consent), used
+    /// The Más tab (settings, delete all data, links, PRO subscription, consent), used
     /// through the program as the README's start command runs it.
     /// </summary>
     public class MasTests

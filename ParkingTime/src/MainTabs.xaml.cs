@@ -14,7 +14,6 @@ using ParkingTime.Views;
 using System.Globalization;
 using ParkingTime.Services;
 using Plugin.InAppBilling;
-using Plugin.MtAdmob;
 using MarcTron.Plugin;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.CommunityToolkit.UI.Views.Options;

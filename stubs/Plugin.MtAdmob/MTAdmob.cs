@@ -65,7 +65,7 @@ namespace MarcTron.Plugin
     }
 }
 
-namespace Plugin.MtAdmob
+namespace MarcTron.Plugin.Controls
 {
     public class MTAdView : ContentView { }
 }

@@ -84,7 +84,7 @@ namespace ParkingTime
             {
                 switch (Device.RuntimePlatform)
                 {
-                    case "iOS":
+                    case Device.iOS:
                         if (intersicialSolicitado == false)
                         {
                             if (App._AdmobTest == true)
@@ -98,7 +98,7 @@ namespace ParkingTime
                             intersicialSolicitado = true;
                         }
                         break;
-                    case "Android":
+                    case Device.Android:
                         if (intersicialSolicitado == false)
                         {
                             CrossMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_ANDROID_INTERSTITIAL_ID");

@@ -125,7 +125,7 @@ namespace ParkingTime
             // The result is only shown and counted when parsing succeeded.
             if (error == false)
             {   
-            DoubleAnimation(Color.White, Color.FromHex("#D3D3D3"));
+            DoubleAnimation(Color.White, Color.LightGray);
             MostrarResultado();
             CalcularImporteTotal();
             }
@@ -774,7 +774,7 @@ namespace ParkingTime
         {
             // Only on iOS is the user shown the localized price and asked to confirm first. If no
             // product info comes back, the purchase is not started.
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 var producto = await Subscription.Info();
                 if (producto == null)
@@ -809,7 +809,7 @@ namespace ParkingTime
         private async void btn_proMasAnual_Clicked(object sender, EventArgs e)
         {
             // This follows the same flow as the monthly plan, but buys the yearly product.
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 var producto = await Subscription.Info();
                 if (producto == null)

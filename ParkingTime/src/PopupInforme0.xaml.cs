@@ -415,7 +415,7 @@ namespace ParkingTime
 
             busyindicator.IsVisible = true;
             busyindicator.IsBusy = true;
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 if (App._AdmobTest)
                 {

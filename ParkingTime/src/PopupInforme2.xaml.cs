@@ -379,7 +379,7 @@ namespace ParkingTime
                 busyindicator.IsBusy = true;
                 // The ad unit depends on the platform. Only iOS switches to a test unit when
                 // App._AdmobTest is set.
-                if (Xamarin.Forms.Device.RuntimePlatform == "iOS")
+                if (Xamarin.Forms.Device.RuntimePlatform == Device.iOS)
                 {
                     if (App._AdmobTest == true)
                     {

@@ -245,13 +245,20 @@ namespace ParkingTime
                
             // The charge is minutes divided by 60, times the hourly rate. For example, 150 minutes
             // at 2.5 per hour gives 6.25. The en-US culture makes "." the decimal separator, which
-            // is why the rate entry has commas replaced by dots. An empty rate, or one that is not
-            // a number, counts as 0.
-            double.TryParse(entry_precioHoraCalcular.Text, NumberStyles.Float | NumberStyles.AllowThousands, provider, out double precioHora);
-            precioCalculado = Convert.ToDouble(minutosCalcular.Text,provider)/60 *  precioHora;
+            // is why the rate entry has commas replaced by dots.
+            precioCalculado = Convert.ToDouble(minutosCalcular.Text,provider)/60 *  PrecioHora();
             // The charge is rounded to two decimals, so 3.3333 becomes 3.33.
             precioCalculado = Math.Round(precioCalculado, 2);
             TotalImporteCalcular.Text = precioCalculado.ToString();
+        }
+
+        /// <summary>
+        /// The hourly rate, read with the en-US culture so "." is the decimal separator on every
+        /// device language. An empty rate, or one that is not a number, is 0.
+        /// </summary>
+        double PrecioHora()
+        {
+            return double.TryParse(entry_precioHoraCalcular.Text, NumberStyles.Float | NumberStyles.AllowThousands, new CultureInfo("en-US"), out double precioHora) ? precioHora : 0;
         }
 
         private async void btn_guardar_ClickedCalcular(object sender, EventArgs e)

@@ -35,10 +35,6 @@ namespace ParkingTime
         {
             App._HayMarcajes = true;
             bool HayComentario;
-            // Parses with the en-US culture so the hourly price uses '.' as the decimal separator
-            // whatever the device language is; an empty price, or one that is not a number, is 0
-            // as in CalcularImporteTotal.
-            CultureInfo culture = new CultureInfo("en-US");
             CalcularImporteTotal();
             //COMPROBAMOS QUE NO HAYA COMENTARIO TAMBIEN QUE NO ESTE NULO
             if (entry_comentarioCalcular.Text == "" || entry_comentarioCalcular.Text == null)
@@ -69,7 +65,7 @@ namespace ParkingTime
                 data_fecha_año = fechaCalcular.Date.Year,
                 data_fecha_dia = fechaCalcular.Date.Day,
                 data_detalle = entry_comentarioCalcular.Text,
-                data_precio_hora = double.TryParse(entry_precioHoraCalcular.Text, NumberStyles.Float | NumberStyles.AllowThousands, culture, out double precioHora) ? precioHora : 0,
+                data_precio_hora = PrecioHora(),
                 data_precio_total = precioCalculado,
                 data_matricula = entry_matricula.Text,
                 data_tiene_comentarios = HayComentario
